@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// One play's position plus its assist, goal and pass flags.
+/// </summary>
+public class Jugadas : MonoBehaviour
+{
+    public Vector3 posJugada;
+    public bool asistencia, gol,pase;
+    public Jugadas(Vector3 pos, bool assist, bool goal, bool pass)
+    {
+        posJugada = pos;
+        asistencia = assist;
+        gol = goal;
+        pase = pass;
+    }
+}
