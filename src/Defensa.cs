@@ -137,6 +137,7 @@ public class Defensa : MonoBehaviour {
 		
 		if (position != Vector3.zero)
 		{
+			defiendeJugador = false;
 			Vector2 offset = new Vector2(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
 			offset.Normalize();
 			direccion = Vector3.forward;

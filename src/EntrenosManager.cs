@@ -164,6 +164,7 @@ public class EntrenosManager : MonoBehaviour
 			pelota.jugadorAnim.ResetTrigger("ChutarEntreno");
 			pelota.jugadorAnim.Play("Idle");
 			pelota.ColocarBalonEnCampo(tipo);
+			goal = false; // each attempt can count its own goal (EntrenoDetection sets it)
 			portero.reset();
 			companeros.ColocarCompaneros();
 			pelota.EnableGesture();

@@ -896,9 +896,14 @@ public class FinLiga : MonoBehaviour
 				}
 			}
 
-			// Every offer takes its salary band from the Spanish club's division, not from each
-			// club's own division. See DineroCobrara.
+			// Every offer takes its salary band from its own club's division: DineroCobrara draws
+			// all five from one band, so it runs once per club and keeps that club's salary.
+			DineroCobrara (divisioAle); int tempCobraAle = cobraAle;
+			DineroCobrara (divisioFra); int tempCobraFra = cobraFra;
+			DineroCobrara (divisioIng); int tempCobraIng = cobraIng;
+			DineroCobrara (divisioIta); int tempCobraIta = cobraIta;
 			DineroCobrara (divisioEsp);
+			cobraAle = tempCobraAle; cobraFra = tempCobraFra; cobraIng = tempCobraIng; cobraIta = tempCobraIta;
 
 			//Y los siguientes 5(que me acogen) son estas variables
 			//Column2

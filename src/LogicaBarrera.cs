@@ -10,7 +10,7 @@ public class LogicaBarrera : MonoBehaviour {
 	public void PlayerShot()
 	{
 		// Reads ligaJugador[0], not the player's Team entry.
-		int division = GameManager.Instance.ligaJugador[0].division;
+		int division = GameManager.Instance.ligaJugador[0].Division;
 		if (division == 1)
 		{
 			for (int i = 0; i < jugadoresAnimator.Length; i++)

@@ -56,8 +56,9 @@ public class MainMenuManager : MonoBehaviour {
 
 	void Awake() {
 		// On a new career this whole block is skipped, so no avatar is built and no music starts
-		// here. Start then fills in the starting stats.
-		if(Singleton<GameManager>.Instance.GamePersistentData.Iniciado == true) {
+		// here. Start then fills in the starting stats. A career saved before a club was picked
+		// (Team still 0) counts as new, so character creation runs again.
+		if(Singleton<GameManager>.Instance.GamePersistentData.Iniciado == true && Singleton<GameManager>.Instance.GamePersistentData.Team > 0) {
 			panelInicio.gameObject.SetActive(false);
 			if(Singleton<GameManager>.Instance.GamePersistentData.Cuerpo != null) {
 				GameObject tempCuerpo = Instantiate(cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
@@ -147,7 +148,7 @@ public class MainMenuManager : MonoBehaviour {
 	    // These are the starting values for a new career. Setting Iniciado here means the next
 	    // scene load takes the Awake branch. The SaveData call at the end of Start stores all of
 	    // this.
-	    if (!Singleton<GameManager>.Instance.GamePersistentData.Iniciado) {
+	    if (!Singleton<GameManager>.Instance.GamePersistentData.Iniciado || Singleton<GameManager>.Instance.GamePersistentData.Team < 1) {
 	        Singleton<GameManager>.Instance.GamePersistentData.Edad = 18;
 	        Singleton<GameManager>.Instance.GamePersistentData.Stamina = 15;
 	        Singleton<GameManager>.Instance.GamePersistentData.Diamantes = 0;
@@ -331,7 +332,7 @@ public class MainMenuManager : MonoBehaviour {
 				botonPlay.SetActive (true);
 			}
             //Añadimos el caso en que llegues al final de la liga y le des a atras
-		    if (Singleton<GameManager>.Instance.GamePersistentData.Jornada > 30) {
+		    if (Singleton<GameManager>.Instance.GamePersistentData.Jornada > 30 && !menuTienda.gameObject.activeInHierarchy) {
                 menuLiga.Show();                                    //Necesario mostrar clasificacion
 		        panelfin.Show();
 		    }

@@ -1412,10 +1412,11 @@ IEnumerator AnimacionContinuaX2(){
 	}
 	/// <summary>
 	/// Counts up one coin per 0.02 s, at least one frame each. Example: GainedCoins 100 and XSueldo
-	/// 0.5 count to 150, about 3 s. sueldoACobrar keeps its old value until the loop ends, and
-	/// ResetPartido credits whatever it holds at that moment.
+	/// 0.5 count to 150, about 3 s. sueldoACobrar is set before counting, as in EmpiezaCuentaPlus,
+	/// so leaving mid-count still pays the salary.
 	/// </summary>
 	IEnumerator EmpiezaCuenta(){
+		sueldoACobrar = Mathf.RoundToInt(GameManager.Instance.GamePersistentData.GainedCoins * (1+ GameManager.Instance.GamePersistentData.XSueldo));
 		int intSueldo = 0;
 		sueldo.text = Localization.GetString(GameManager.Instance.GameLanguage, "Fichar.Sueldo").ToUpper() + ": +" + intSueldo.ToString("00");
 		while(intSueldo < GameManager.Instance.GamePersistentData.GainedCoins * (1 + GameManager.Instance.GamePersistentData.XSueldo)){
@@ -1423,7 +1424,6 @@ IEnumerator AnimacionContinuaX2(){
 			sueldo.text = Localization.GetString(GameManager.Instance.GameLanguage, "Fichar.Sueldo").ToUpper() + ": +" + intSueldo.ToString("##00");
 			yield return new WaitForSeconds(0.02f);
 		}
-		sueldoACobrar = Mathf.RoundToInt(GameManager.Instance.GamePersistentData.GainedCoins * (1+ GameManager.Instance.GamePersistentData.XSueldo));
 	}
 
 	/// <summary>
@@ -1751,7 +1751,9 @@ IEnumerator AnimacionContinuaX2(){
 	}
 	
 	public void LlamarFin(float time){
-		// This also stops the running minute loop; Fallar restarts it.
+		// Ignored once a goal or pass has resolved the play, so a late call cannot stop its
+		// sequence. Otherwise this also stops the running minute loop; Fallar restarts it.
+		if(goal || pase) return;
 		StopAllCoroutines();
 		StartCoroutine(TiempoHastaFail(time));
 	}
@@ -2192,7 +2194,7 @@ IEnumerator AnimacionContinuaX2(){
 				GameManager.Instance.cuentaPubli ++;
 			}
 		}
-		// Credits whatever sueldoACobrar holds at this moment; see EmpiezaCuenta.
+		// Credits the salary EmpiezaCuenta or EmpiezaCuentaPlus has set.
 		GameManager.Instance.GamePersistentData.Coins += sueldoACobrar;
 		GameManager.Instance.sueldoACobrar = sueldoACobrar;
 		GameManager.Instance.aftermatch = true;

@@ -290,9 +290,14 @@ public class PanelFichajes : MonoBehaviour
 			}
 		}
 
-        // Only the Spanish club's division is passed, so it sets the wage band for every offer,
-        // whatever division the other four clubs are in.
+        // DineroCobrara draws all five wages from one band, so it runs once per club with that
+        // club's own division, and each run keeps only its own club's wage.
+        DineroCobrara(divisioAle); int tempCobraAle = cobraAle;
+        DineroCobrara(divisioFra); int tempCobraFra = cobraFra;
+        DineroCobrara(divisioIng); int tempCobraIng = cobraIng;
+        DineroCobrara(divisioIta); int tempCobraIta = cobraIta;
         DineroCobrara(divisioEsp);
+        cobraAle = tempCobraAle; cobraFra = tempCobraFra; cobraIng = tempCobraIng; cobraIta = tempCobraIta;
 
         // Slots map to countries as 1 Germany, 2 France, 3 England, 4 Italy, 5 Spain. Boton1 to
         // Boton5 and the switch in Fichadooo follow the same numbering.
@@ -383,7 +388,7 @@ public class PanelFichajes : MonoBehaviour
 			if(divisioAle == 1) Singleton<GameManager>.Instance.ligaJugador = Singleton<GameManager>.Instance.ligaAlemana1;
 			if(divisioAle == 2) Singleton<GameManager>.Instance.ligaJugador = Singleton<GameManager>.Instance.ligaAlemana2;
 			if(divisioAle == 3) Singleton<GameManager>.Instance.ligaJugador = Singleton<GameManager>.Instance.ligaAlemana3;
-            tempEquipoFinal = Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.GamePersistentData.Team-1].Name;
+            tempEquipoFinal = Singleton<GameManager>.Instance.ligaJugador[tempIAle-1].Name;
 			// Team has to point at the new club before SimularLiga, which starts from that club's
 			// PartidosTotales.
 			Singleton<GameManager>.Instance.GamePersistentData.Team = tempIAle;
@@ -632,21 +637,21 @@ public class PanelFichajes : MonoBehaviour
 			Singleton<GameManager>.Instance.DataTemporalPartidos.SimulateMatch(Singleton<GameManager>.Instance.Partidos.local, Singleton<GameManager>.Instance.Partidos.visitante, 1);
 
 			// Exactly one of the three branches runs per fixture. A win gives 3 points and a draw
-			// gives 1 to each side. The loser only has its played count raised. Goals are not
+			// gives 1 to each side. The loser has its played and lost counts raised. Goals are not
 			// added to the table here.
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch1 > Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch1)  //Victoria Local
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch1 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch1)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch1 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch1)  //Empate
 			{
@@ -665,14 +670,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch2 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch2)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch2 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch2)  //Empate
 			{
@@ -691,14 +696,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch3 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch3)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch3 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch3)  //Empate
 			{
@@ -717,14 +722,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch4 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch4)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch4 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch4)  //Empate
 			{
@@ -743,14 +748,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch5 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch5)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch5 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch5)  //Empate
 			{
@@ -769,14 +774,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch6 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch6)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch6 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch6)  //Empate
 			{
@@ -795,14 +800,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch7 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch7)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch7 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch7)  //Empate
 			{
@@ -821,14 +826,14 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch8 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch8)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch8 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch8)  //Empate
 			{

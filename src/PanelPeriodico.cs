@@ -443,8 +443,8 @@ public class PanelPeriodico : MonoBehaviour {
 
 			}
 
-			// This path checks the offer counter but does not increase it. Only the branch above
-			// counts returns.
+			// This path counts the return to the menu too, as the branch above does.
+			GameManager.Instance.cuentaOferta++;
 			if (GameManager.Instance.cuentaOferta >= 3) {
 				panelPrincipal.popOferta.Show ();
 				GameManager.Instance.cuentaOferta = -5;

@@ -284,8 +284,8 @@ public class PanelTienda : MonoBehaviour {
 		while(curveAmount<0){
 			currentTime+=Time.deltaTime*showSpeed;
 			curveAmount=show.Evaluate(currentTime);
-			// Only x follows the curve. y is read again each frame.
-			gameObject.GetComponent<RectTransform>().localPosition=new Vector3(curveAmount,gameObject.transform.position.y,0);
+			// Only x follows the curve. y keeps its local value.
+			gameObject.GetComponent<RectTransform>().localPosition=new Vector3(curveAmount,gameObject.transform.localPosition.y,0);
 			yield return null;
 		}
 	}

@@ -55,17 +55,17 @@ public class RedFrenador : MonoBehaviour {
             {
                 case NET_POS.BACK:
 
-                    col.GetComponent<Rigidbody>().velocity.Set(temp.x, temp.y, GetComponentInParent<Rigidbody>().velocity.z);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(temp.x, temp.y, GetComponentInParent<Rigidbody>().velocity.z);
                     break;
                 case NET_POS.LEFT:
                 case NET_POS.RIGHT:
 
 
-                    col.GetComponent<Rigidbody>().velocity.Set(GetComponentInParent<Rigidbody>().velocity.x, temp.y, temp.z/2);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(GetComponentInParent<Rigidbody>().velocity.x, temp.y, temp.z/2);
                     break;
                 case NET_POS.TOP:
 
-                    col.GetComponent<Rigidbody>().velocity.Set(temp.x, GetComponentInParent<Rigidbody>().velocity.y, temp.z);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(temp.x, GetComponentInParent<Rigidbody>().velocity.y, temp.z);
                     break;
                     
             }

@@ -117,7 +117,7 @@ public class TopBar : MonoBehaviour {
             Singleton<GameManager>.Instance.tiempoQueFalta = tiempoComprado - curTimeComprado;
             // Uses floored total hours so periods longer than a day display correctly. Example: 25
             // h 3 min 4 s shows "25:03:04".
-            tiempoHastaEnergia.text = Mathf.FloorToInt((float)Singleton<GameManager>.Instance.tiempoQueFalta.TotalHours).ToString("###") + ":" + Singleton<GameManager>.Instance.tiempoQueFalta.Minutes.ToString("00") + ":" + Singleton<GameManager>.Instance.tiempoQueFalta.Seconds.ToString("00");
+            tiempoHastaEnergia.text = Mathf.FloorToInt((float)Singleton<GameManager>.Instance.tiempoQueFalta.TotalHours).ToString("0") + ":" + Singleton<GameManager>.Instance.tiempoQueFalta.Minutes.ToString("00") + ":" + Singleton<GameManager>.Instance.tiempoQueFalta.Seconds.ToString("00");
 			energia.text = "FREE";
             if (Singleton<GameManager>.Instance.tiempoQueFalta <= zero)
             {

@@ -298,9 +298,9 @@ public class TutorialTienda : MonoBehaviour {
 		//Comprar
 		panel2.SetActive (false);
 		// The coins are added before ComprarBota(0), so the balance already includes them when the
-		// purchase runs. Each call adds another 500, so this step must be reachable only once per
-		// run.
-		Singleton<GameManager>.Instance.GamePersistentData.Coins += 500;
+		// purchase runs. Only while boot 0 is not owned yet, so a tutorial restarted after a quit
+		// does not grant them again.
+		if (!Singleton<GameManager>.Instance.botasCompradas[0].comprado) Singleton<GameManager>.Instance.GamePersistentData.Coins += 500;
 		// Index 0 is the same boot index that Boton6 equips.
 		mainmenu.menuTienda.equipo.ComprarBota (0);
 		panel3.SetActive (true);
@@ -365,9 +365,10 @@ public class TutorialTienda : MonoBehaviour {
 		StopAllCoroutines ();
 		//AlMenu
 		panel3.SetActive (false);
-		// Leaves the shop and restores the main menu buttons so that panel4 can point at them.
-		// Panel4 and panel5 keep their texts as authored in the scene.
+		// Leaves the shop and restores the main menu buttons and music so that panel4 can point at
+		// them. Panel4 and panel5 keep their texts as authored in the scene.
 		mainmenu.AtrasCuandoPlay ();
+		if (mainmenu.musicaMain != null) Singleton<AudioManager>.Instance.PlayMusic(mainmenu.musicaMain, 1.5f);
 		mainmenu.menuTienda.gameObject.SetActive (false);
 		mainmenu.MostrarBotones ();
 		panel4.SetActive (true);

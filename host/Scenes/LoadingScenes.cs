@@ -1,0 +1,98 @@
+// Stands in for the engine's scene files of build indices 0 (first loading screen), 1 (loading screen to the
+// menu), 4 (loading screen to training) and 6 (full reset): the objects and inspector values their scripts read.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class LoadingScenes
+{
+    // The club kits: one per kit name the team table (Resources/Teams.txt) gives as a club's EquipLocal/EquipVisitante.
+    static readonly string[] kits = {
+        "azulYrojo", "verde", "blanco", "lila", "rojoYblanco", "negro", "amarillo", "azul", "rojo", "blancoYazul",
+        "verdeYblanco", "amarilloYnegro", "rojoYnegro", "blancoYnegro", "naranja", "azulYnegro", "amarilloYazul" };
+
+    /// <summary>Index 0: PantallaCargaInicial, and the "Game manager" and "Audio manager" objects that live on
+    /// across scenes.</summary>
+    public static void Scene0()
+    {
+        // Created first, so their Awake (the singleton's own keep-alive) runs before PantallaCargaInicial.Awake
+        // asks GameManager.Instance to start. A second start of index 0 keeps the ones already alive.
+        if (!Alive<GameManager>())
+        {
+            GameManager gm = SceneKit.Comp<GameManager>("Game manager");
+            gm.equipaciones = new Equipaciones[kits.Length];
+            for (int i = 0; i < kits.Length; i++)
+                gm.equipaciones[i] = new Equipaciones { name = kits[i], equipacion = new Texture { name = kits[i] }, iconoEquipacion = new Sprite { name = kits[i] } };
+        }
+        if (!Alive<AudioManager>())
+            SceneKit.Comp<AudioManager>("Audio manager");
+
+        GameObject canvas = SceneKit.Obj("Canvas");
+        PantallaCargaInicial p = SceneKit.Comp<PantallaCargaInicial>("PantallaCargaInicial", canvas);
+        p.rotLoading = Spin();
+        p.animationLoadingSpeed = 1f;
+        p.textScale = Blink();
+        p.textSpeed = 1f;
+        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
+        p.imagenLoading = Spinner(canvas);
+    }
+
+    /// <summary>Index 1: PantallaLoad, which goes on to the menu.</summary>
+    public static void Scene1()
+    {
+        GameObject canvas = SceneKit.Obj("Canvas");
+        PantallaLoad p = SceneKit.Comp<PantallaLoad>("PantallaLoad", canvas);
+        p.rotLoading = Spin();
+        p.animationLoadingSpeed = 1f;
+        p.textScale = Blink();
+        p.textSpeed = 1f;
+        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
+        p.imagenLoading = Spinner(canvas);
+    }
+
+    /// <summary>Index 4: PantallaLoadEntreno, which goes on to the training scene.</summary>
+    public static void Scene4()
+    {
+        GameObject canvas = SceneKit.Obj("Canvas");
+        PantallaLoadEntreno p = SceneKit.Comp<PantallaLoadEntreno>("PantallaLoadEntreno", canvas);
+        p.rotLoading = Spin();
+        p.animationLoadingSpeed = 1f;
+        p.textScale = Blink();
+        p.textSpeed = 1f;
+        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
+        p.imagenLoading = Spinner(canvas);
+    }
+
+    /// <summary>Index 6: TotalReset, which wipes the saved game and goes to the loading screen.</summary>
+    public static void Scene6()
+    {
+        SceneKit.Comp<TotalReset>("TotalReset");
+    }
+
+    // One turn of the spinner per curve second: starts below 360 and reaches it, so each pass ends and restarts.
+    static AnimationCurve Spin()
+    {
+        return AnimationCurve.Linear(0f, 0f, 1f, 360f);
+    }
+
+    // The "touch to start" text fades out and back in over one curve second.
+    static AnimationCurve Blink()
+    {
+        return new AnimationCurve(new Keyframe(0f, 1f), new Keyframe(0.5f, 0f), new Keyframe(1f, 1f));
+    }
+
+    // The spinner object with the child "Image" the scripts turn.
+    static GameObject Spinner(GameObject canvas)
+    {
+        GameObject spinner = SceneKit.Obj("ImagenLoading", canvas);
+        SceneKit.Comp<Image>("Image", spinner);
+        return spinner;
+    }
+
+    static bool Alive<T>() where T : Component
+    {
+        foreach (GameObject go in EngineHost.AllObjects())
+            if (go != null && go.GetComponents<T>().Length > 0)
+                return true;
+        return false;
+    }
+}

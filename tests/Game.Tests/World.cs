@@ -1,0 +1,85 @@
+// The tests' way into the game: starts it as the host does (scene table, build index, seed, invariant culture)
+// with its own PlayerPrefs folder, and drives it with the host's commands.
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public static class World
+{
+    static string prefsFolder;
+    static int lastSeed = 1;
+
+    /// <summary>A fresh start: new empty PlayerPrefs folder, empty world, seeded Random, then build `scene`.</summary>
+    public static void Start(int scene = 0, int seed = 1)
+    {
+        // The previous test's folder goes; only folders this class made under the temp folder are removed.
+        if (prefsFolder != null && Directory.Exists(prefsFolder))
+        {
+            try { Directory.Delete(prefsFolder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+        prefsFolder = Path.Combine(Path.GetTempPath(), "game_tests_prefs_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(prefsFolder);
+        lastSeed = seed;
+        Boot(scene, seed);
+    }
+
+    /// <summary>A restart of the program: the same PlayerPrefs folder, everything else new.</summary>
+    public static void Restart(int scene = 0)
+    {
+        if (prefsFolder == null)
+        {
+            Start(scene);
+            return;
+        }
+        Boot(scene, lastSeed);
+    }
+
+    static void Boot(int scene, int seed)
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.InvariantCulture;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+        EngineHost.Reset();
+        EngineHost.PrefsFolder = prefsFolder;
+        UnityEngine.Random.InitState(seed);
+        EngineHost.SceneBuilder = SceneTable.Build;
+        EngineHost.LoadSceneNow(scene);
+    }
+
+    /// <summary>Runs each host command; their outputs, non-empty ones, one a line.</summary>
+    public static string Run(params string[] commands)
+    {
+        StringBuilder sb = new StringBuilder();
+        foreach (string c in commands)
+        {
+            string output = Commands.Run(c);
+            if (output.Length == 0) continue;
+            if (sb.Length > 0) sb.Append('\n');
+            sb.Append(output);
+        }
+        return sb.ToString();
+    }
+
+    /// <summary>The first live component of T, one on an active object first.</summary>
+    public static T Find<T>() where T : Component
+    {
+        T inactive = null;
+        foreach (GameObject go in EngineHost.AllObjects())
+        {
+            if (go == null) continue;
+            foreach (T c in go.GetComponents<T>())
+            {
+                if (c == null) continue;
+                if (go.activeInHierarchy) return c;
+                if (inactive == null) inactive = c;
+            }
+        }
+        return inactive;
+    }
+}
