@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -22,7 +21,7 @@ namespace UnityEngine
         static readonly List<GameObject> roots = new List<GameObject>();
         static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<Coroutine> routines = new List<Coroutine>();
-        static readonly List<KeyValuePair<Object, double>> doomed = new List<KeyValuePair<Object, double>>();
+        static readonly List<Object> doomed = new List<Object>();
         static readonly List<AsyncOperation> loads = new List<AsyncOperation>();
         static List<Component> batch = new List<Component>();
         static bool building;
@@ -35,8 +34,6 @@ namespace UnityEngine
         internal static void Register(GameObject go) { roots.Add(go); }
         internal static void AddRoot(GameObject go) { if (!roots.Contains(go)) roots.Add(go); }
         internal static void RemoveRoot(GameObject go) { roots.Remove(go); }
-        internal static int RootIndex(GameObject go) { return roots.IndexOf(go); }
-        internal static List<GameObject> Roots() { return roots.FindAll(g => !g.destroyed); }
 
         /// <summary>Every live GameObject, roots in creation order each followed by its children depth-first.</summary>
         public static IEnumerable<GameObject> AllObjects()
@@ -59,7 +56,7 @@ namespace UnityEngine
         }
 
         /// <summary>A prefab: a GameObject outside the world (not found, not updated, no messages) to Instantiate from.</summary>
-        public static GameObject Prefab(string name)
+        internal static GameObject Prefab(string name)
         {
             var go = new GameObject(name);
             go.asset = true;
@@ -68,7 +65,7 @@ namespace UnityEngine
         }
 
         // ---------------------------------------------------------------- components and lifecycle
-        internal static Component Attach(GameObject go, Type type, bool placeholder)
+        internal static Component Attach(GameObject go, Type type)
         {
             Component c;
             try { c = (Component)Activator.CreateInstance(type, true); }
@@ -81,7 +78,6 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
             c.gameObject = go;
-            c.isPlaceholder = placeholder;
             go.comps.Add(c);
             if (c is MonoBehaviour mb && type.Assembly != typeof(Object).Assembly) behaviours.Add(mb);   // engine UI types have no messages
             Physics.Added(c);
@@ -92,18 +88,17 @@ namespace UnityEngine
 
         static readonly Dictionary<Type, Type> concrete = new Dictionary<Type, Type> {
             { typeof(Renderer), typeof(MeshRenderer) }, { typeof(Collider), typeof(BoxCollider) },
-            { typeof(UI.Graphic), typeof(UI.Image) }, { typeof(UI.MaskableGraphic), typeof(UI.Image) },
-            { typeof(UI.Selectable), typeof(UI.Button) } };
+            { typeof(UI.Graphic), typeof(UI.Image) } };
 
-        /// <summary>A blank engine component standing in for the art's, added on first lookup and kept.
-        /// Null for the project's own types.</summary>
+        /// <summary>A blank engine component standing in for the art's, added on first lookup and kept
+        /// (a Rigidbody one without gravity, so it stays put). Null for the project's own types.</summary>
         internal static Component Placeholder(GameObject go, Type type)
         {
             if (go.destroyed || type.Assembly != typeof(Object).Assembly || !typeof(Component).IsAssignableFrom(type)) return null;
             Type t;
             if (!concrete.TryGetValue(type, out t)) t = type;
             if (t.IsAbstract || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour) || typeof(Transform).IsAssignableFrom(t)) return null;
-            var c = Attach(go, t, true);
+            var c = Attach(go, t);
             if (c is Rigidbody rb) rb.useGravity = false;
             return c;
         }
@@ -160,7 +155,7 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- messages
         static readonly Dictionary<Type, Dictionary<string, MethodInfo>> methods = new Dictionary<Type, Dictionary<string, MethodInfo>>();
-        internal static MethodInfo FindMethod(Type type, string name)
+        static MethodInfo FindMethod(Type type, string name)
         {
             Dictionary<string, MethodInfo> d;
             if (!methods.TryGetValue(type, out d)) methods[type] = d = new Dictionary<string, MethodInfo>();
@@ -180,17 +175,16 @@ namespace UnityEngine
             try
             {
                 var r = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
-                if (r is IEnumerator e && b.gameObject != null && !b.destroyed) StartRoutine(b, e, name);
+                if (r is IEnumerator e && b.gameObject != null && !b.destroyed) StartRoutine(b, e);
             }
-            catch (Exception ex) { Report(ex is TargetInvocationException t && t.InnerException != null ? t.InnerException : ex); }
-        }
-        internal static void Report(Exception e)
-        {
-            Errors.Add(e.ToString());
+            catch (Exception ex) { Errors.Add((ex is TargetInvocationException t && t.InnerException != null ? t.InnerException : ex).ToString()); }
         }
 
         // ---------------------------------------------------------------- coroutines
-        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator e, string name)
+        // StartCoroutine runs to the first yield; `null` resumes next frame after Update, WaitForSeconds on scaled
+        // time, WaitForSecondsRealtime on real time, WaitForFixedUpdate after the next fixed step, WaitForEndOfFrame
+        // at the end of the frame, a nested IEnumerator/Coroutine when that one ends. A stopped one ends at its next yield.
+        internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator e)
         {
             if (e == null) return null;
             if (owner.gameObject == null || owner.destroyed || !owner.gameObject.activeInHierarchy)
@@ -198,7 +192,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { owner = owner, routine = e, methodName = name };
+            var c = new Coroutine { owner = owner, routine = e };
             owner.routines.Add(c);
             routines.Add(c);
             Step(c);
@@ -215,7 +209,7 @@ namespace UnityEngine
             if (c.done) return;
             bool more;
             try { more = c.routine.MoveNext(); }
-            catch (Exception ex) { Report(ex); more = false; }
+            catch (Exception ex) { Errors.Add(ex.ToString()); more = false; }
             if (c.done) return;
             if (!more)
             {
@@ -226,14 +220,14 @@ namespace UnityEngine
             object y = c.routine.Current;
             c.frame = frameCount; c.inner = null; c.waiting = null; c.kind = 0;
             if (y is WaitForSeconds ws) { c.kind = 1; c.until = Time.timeD + ws.seconds; }
+            else if (y is WaitForSecondsRealtime wr) { c.kind = 2; c.until = Time.realtimeD + wr.seconds; }
             else if (y is WaitForFixedUpdate) c.kind = 3;
             else if (y is WaitForEndOfFrame) c.kind = 4;
             else if (y is Coroutine co) { if (!co.done) { c.kind = 5; c.inner = co; } }
-            else if (y is CustomYieldInstruction cy) { if (cy.keepWaiting) { c.kind = 6; c.waiting = () => cy.keepWaiting; } }
             else if (y is AsyncOperation op) { if (!op.isDone) { c.kind = 6; c.waiting = () => !op.isDone; } }
             else if (y is IEnumerator ie)
             {
-                var inner = StartRoutine(c.owner, ie, null);
+                var inner = StartRoutine(c.owner, ie);
                 if (inner != null && !inner.done) { c.kind = 5; c.inner = inner; }
             }
         }
@@ -244,17 +238,7 @@ namespace UnityEngine
                 if (c.done) continue;
                 if (phase == 3 || phase == 4) { if (c.kind == phase) Step(c); continue; }
                 if (c.frame >= frameCount) continue;
-                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 6 && !c.waiting())) Step(c);
-            }
-        }
-        internal static IEnumerator InvokeLater(MonoBehaviour b, string name, float time, float repeat)
-        {
-            yield return new WaitForSeconds(time);
-            while (true)
-            {
-                Send(b, name);
-                if (repeat < 0) yield break;
-                yield return new WaitForSeconds(repeat);
+                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 2 && Time.realtimeD + 1e-6 >= c.until) || (c.kind == 6 && !c.waiting())) Step(c);
             }
         }
 
@@ -311,14 +295,15 @@ namespace UnityEngine
         public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
         // ---------------------------------------------------------------- destroy
-        internal static void ScheduleDestroy(Object o, float t) { doomed.Add(new KeyValuePair<Object, double>(o, Time.timeD + t)); }
+        internal static void ScheduleDestroy(Object o) { doomed.Add(o); }
         static void DestroyDue()
         {
-            foreach (var p in doomed.ToArray())
-                if (p.Value <= Time.timeD + 1e-6) { doomed.Remove(p); DestroyNow(p.Key); }
+            var list = doomed.ToArray();
+            doomed.Clear();
+            foreach (var o in list) DestroyNow(o);
             behaviours.RemoveAll(b => b.destroyed);
         }
-        internal static void DestroyNow(Object o)
+        static void DestroyNow(Object o)
         {
             if (o.destroyed) return;
             if (o is GameObject go)
@@ -386,7 +371,6 @@ namespace UnityEngine
             BeginBuild();
             try { SceneBuilder?.Invoke(index); }
             finally { EndBuild(); }
-            SceneManager.Loaded(index);
         }
 
         /// <summary>Empty world: every object gone without callbacks; time, coroutines, input, pending loads cleared.</summary>
@@ -410,7 +394,7 @@ namespace UnityEngine
         public static void SetPointer(bool down, Vector2 screenPos) { Input.Push(down, screenPos); }
 
         // ---------------------------------------------------------------- Instantiate
-        internal static Object Clone(Object original, Transform parent, bool worldSpace, Vector3? pos, Quaternion? rot)
+        internal static Object Clone(Object original, Transform parent, Vector3? pos, Quaternion? rot)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             var srcGo = original as GameObject ?? (original as Component)?.gameObject;
@@ -425,7 +409,7 @@ namespace UnityEngine
                 foreach (var p in pairs) CopyFields(p.Key, p.Value, map);
                 copy.name = srcGo.name + "(Clone)";
                 var t = copy.transform;
-                if (parent != null) t.SetParent(parent, worldSpace);
+                if (parent != null) t.SetParent(parent, false);
                 else if (srcGo.transform.parent != null) { t.position = srcGo.transform.position; t.rotation = srcGo.transform.rotation; }
                 if (pos.HasValue) { t.position = pos.Value; t.rotation = rot.Value; }
             }
@@ -439,7 +423,7 @@ namespace UnityEngine
         }
         static GameObject CopyTree(GameObject src, GameObject parent, Dictionary<Object, Object> map, List<KeyValuePair<Component, Component>> pairs)
         {
-            var go = new GameObject(src.name) { tag = src.tag, layer = src.layer };
+            var go = new GameObject(src.name) { tag = src.tag };
             go.active = src.active;
             if (parent != null) go.transform.SetParent(parent.transform, false);
             go.transform.CopyLocal(src.transform);
@@ -447,7 +431,7 @@ namespace UnityEngine
             foreach (var c in src.comps.ToArray())
             {
                 if (c is Transform || c.destroyed) continue;
-                var d = Attach(go, c.GetType(), c.isPlaceholder);
+                var d = Attach(go, c.GetType());
                 map[c] = d;
                 pairs.Add(new KeyValuePair<Component, Component>(c, d));
             }
@@ -479,7 +463,7 @@ namespace UnityEngine
             if (t.IsPrimitive || t.IsEnum || v is string || v is decimal) return v;
             if (v is Object o) { Object r; return map.TryGetValue(o, out r) ? r : o; }
             if (t.IsValueType) return v;
-            if (v is AnimationCurve ac) return new AnimationCurve(ac.keys) { preWrapMode = ac.preWrapMode, postWrapMode = ac.postWrapMode };
+            if (v is AnimationCurve ac) return ac.Copy();
             if (depth > 8) return Skip;
             if (v is Array arr)
             {
