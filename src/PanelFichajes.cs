@@ -644,14 +644,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch1 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch1)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch1 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch1)  //Empate
 			{
@@ -670,14 +672,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch2 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch2)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch2 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch2)  //Empate
 			{
@@ -696,14 +700,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch3 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch3)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch3 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch3)  //Empate
 			{
@@ -722,14 +728,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch4 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch4)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch4 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch4)  //Empate
 			{
@@ -748,14 +756,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch5 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch5)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch5 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch5)  //Empate
 			{
@@ -774,14 +784,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch6 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch6)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch6 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch6)  //Empate
 			{
@@ -800,14 +812,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch7 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch7)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch7 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch7)  //Empate
 			{
@@ -826,14 +840,16 @@ public class PanelFichajes : MonoBehaviour
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch8 < Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch8)  //Victoria Visitante
 			{
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosTotales += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].PartidosGanados += 1;
 				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.visitante-1].Puntos += 3;
-				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1; Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosTotales += 1;
+				Singleton<GameManager>.Instance.ligaJugador[Singleton<GameManager>.Instance.Partidos.local-1].PartidosPerdidos += 1;
 			}
 			if(Singleton<GameManager>.Instance.DataTemporalPartidos.golLocalMatch8 == Singleton<GameManager>.Instance.DataTemporalPartidos.golVisitMatch8)  //Empate
 			{

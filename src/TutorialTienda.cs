@@ -368,7 +368,7 @@ public class TutorialTienda : MonoBehaviour {
 		// Leaves the shop and restores the main menu buttons and music so that panel4 can point at
 		// them. Panel4 and panel5 keep their texts as authored in the scene.
 		mainmenu.AtrasCuandoPlay ();
-		if (mainmenu.musicaMain != null) Singleton<AudioManager>.Instance.PlayMusic(mainmenu.musicaMain, 1.5f);
+		Singleton<AudioManager>.Instance.PlayMusic(mainmenu.musicaMain, 1.5f);
 		mainmenu.menuTienda.gameObject.SetActive (false);
 		mainmenu.MostrarBotones ();
 		panel4.SetActive (true);
