@@ -7,7 +7,6 @@ using UnityEngine;
 public class BallTarget : MonoBehaviour
 {
 	public GameObject marca;
-	public bool activo;
 	GoalKeeperHorizontalFly portero;
 
 	void Start()
@@ -19,14 +18,12 @@ public class BallTarget : MonoBehaviour
 	public void Marcar(Vector3 punto)
 	{
 		transform.position = punto;
-		activo = true;
 		marca.SetActive(true);
 		portero.Volar(punto);
 	}
 
 	public void shootFinish(bool gol)
 	{
-		activo = false;
 		marca.SetActive(false);
 	}
 }

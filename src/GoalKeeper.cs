@@ -8,7 +8,6 @@ using UnityEngine;
 public class GoalKeeper : MonoBehaviour
 {
 	public Animator anim;
-	public bool ultimoGol;
 	Vector3 posicionInicial;
 	GoalKeeperHorizontalFly vuelo;
 
@@ -28,7 +27,6 @@ public class GoalKeeper : MonoBehaviour
 
 	public void eventShootFinish(bool gol)
 	{
-		ultimoGol = gol;
 		anim.SetTrigger(gol ? "Gol" : "Parada");
 	}
 }

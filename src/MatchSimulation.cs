@@ -1424,6 +1424,7 @@ IEnumerator AnimacionContinuaX2(){
 			sueldo.text = Localization.GetString(GameManager.Instance.GameLanguage, "Fichar.Sueldo").ToUpper() + ": +" + intSueldo.ToString("##00");
 			yield return new WaitForSeconds(0.02f);
 		}
+		sueldoACobrar = Mathf.RoundToInt(GameManager.Instance.GamePersistentData.GainedCoins * (1+ GameManager.Instance.GamePersistentData.XSueldo));
 	}
 
 	/// <summary>

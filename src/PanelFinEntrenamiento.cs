@@ -4,8 +4,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The end of a training session. Show works out the drill's score from 0 to 5 (goals in the power drill, passes
 /// in the precision drill, the time to the finish line in the sprint), raises the drill's stat by that score
-/// (twice as much with the "Entreno" luxury, PlusEntrenos; never above 100), shows it and saves. The panel's
-/// button is EntrenosManager.BotonFin.
+/// (never above 100, the top of the stat scale), shows it and saves. The panel's button is EntrenosManager.BotonFin.
 /// </summary>
 public class PanelFinEntrenamiento : MonoBehaviour
 {
@@ -47,7 +46,6 @@ public class PanelFinEntrenamiento : MonoBehaviour
 		}
 
 		int ganancia = Mathf.Clamp(puntos, 0, 5);
-		if (gm.GamePersistentData.PlusEntrenos) ganancia *= 2;
 
 		int valor;
 		string clave;

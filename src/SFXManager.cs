@@ -16,14 +16,6 @@ public class SFXManager : MonoBehaviour
 
 	public bool playSfx = true;
 	public List<string> sonidos = new List<string>();
-	// The crowd ambience of the division being played, looping under the match.
-	public string ambiente;
-
-	void Awake()
-	{
-		con.sfx = this;
-	}
-
 	public void PlaySFX(SoundType tipo)
 	{
 		if (playSfx) sonidos.Add(tipo.ToString());
@@ -31,8 +23,7 @@ public class SFXManager : MonoBehaviour
 
 	public void PlayBackgroundCrowd(int division)
 	{
-		ambiente = "CROWD_" + division;
-		sonidos.Add(ambiente);
+		sonidos.Add("CROWD_" + division);
 	}
 
 	public void PlayGoal(int division)

@@ -34,7 +34,8 @@ public class TopBar : MonoBehaviour {
     public float speedAnim;
     /// <summary>
     /// While true, Update leaves monedas.text alone so a counting animation can control it. The
-    /// counting coroutines set it back to false when they finish.
+    /// counting coroutines set it back to false when they finish, and OnDisable does when the bar
+    /// is hidden (FinLiga at season end), since hiding stops any count.
     /// </summary>
     private bool prueba;
     public float velCuentaDinero;
@@ -103,6 +104,10 @@ public class TopBar : MonoBehaviour {
     public void ActulizarTiempoComprado()
     {
         tiempoComprado = new TimeSpan(Singleton<GameManager>.Instance.GamePersistentData.TiempoComprado, 0, 0);
+    }
+
+	void OnDisable () {
+        prueba = false;
     }
 
 	void Update () {

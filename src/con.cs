@@ -13,12 +13,10 @@ public static class con
 	public static MatchSimulation sim
 	{
 		get { if (_sim == null) _sim = Object.FindObjectOfType<MatchSimulation>(); return _sim; }
-		set { _sim = value; }
 	}
 
 	public static SFXManager sfx
 	{
 		get { if (_sfx == null) _sfx = Object.FindObjectOfType<SFXManager>(); return _sfx; }
-		set { _sfx = value; }
 	}
 }

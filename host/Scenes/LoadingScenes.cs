@@ -5,24 +5,15 @@ using UnityEngine.UI;
 
 public static class LoadingScenes
 {
-    // The club kits: one per kit name the team table (Resources/Teams.txt) gives as a club's EquipLocal/EquipVisitante.
-    static readonly string[] kits = {
-        "azulYrojo", "verde", "blanco", "lila", "rojoYblanco", "negro", "amarillo", "azul", "rojo", "blancoYazul",
-        "verdeYblanco", "amarilloYnegro", "rojoYnegro", "blancoYnegro", "naranja", "azulYnegro", "amarilloYazul" };
-
     /// <summary>Index 0: PantallaCargaInicial, and the "Game manager" and "Audio manager" objects that live on
     /// across scenes.</summary>
     public static void Scene0()
     {
         // Created first, so their Awake (the singleton's own keep-alive) runs before PantallaCargaInicial.Awake
         // asks GameManager.Instance to start. A second start of index 0 keeps the ones already alive.
+        // The game manager's kits: one per kit name of the team table (the menu's list).
         if (!Alive<GameManager>())
-        {
-            GameManager gm = SceneKit.Comp<GameManager>("Game manager");
-            gm.equipaciones = new Equipaciones[kits.Length];
-            for (int i = 0; i < kits.Length; i++)
-                gm.equipaciones[i] = new Equipaciones { name = kits[i], equipacion = new Texture { name = kits[i] }, iconoEquipacion = new Sprite { name = kits[i] } };
-        }
+            SceneKit.Comp<GameManager>("Game manager").equipaciones = MenuScene.Kits();
         if (!Alive<AudioManager>())
             SceneKit.Comp<AudioManager>("Audio manager");
 

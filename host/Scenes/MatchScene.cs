@@ -244,7 +244,6 @@ public static class MatchScene
         SceneKit.Add<ShakeUI>(sim.mensaje.gameObject);
         sim.animacionTexto = AnimationCurve.Linear(0f, 3f, 1f, 1f);
         sim.animacionTextoRot = AnimationCurve.Linear(0f, 0f, 1f, 1f);
-        sim.animationSpeed = 1f;
         sim.passCelebrationButton = SceneKit.Obj("PassCelebrationButton", canvas, false);
         sim.fadeBlack = SceneKit.Comp<Image>("FadeBlack", canvas, false);
         sim.movJugadorYCelebracion = AnimationCurve.Linear(0f, 0f, 4f, 0f);
@@ -334,7 +333,6 @@ public static class MatchScene
         sim.matchSpeed = 0.3f;
         sim.cantidadDeEventos = 40;
         sim.opcionesDeJugar = 3;
-        sim.debug = false;
     }
 
     static void Red(GameObject red, string name, RedFrenador.NET_POS lado, Vector3 centro, Vector3 tam, GameObject[] fantasmas)

@@ -199,7 +199,7 @@ public static class MenuScene
             Bota("ELITE", 3000, 5, 5, 5, "bota4") };
         equipamiento.pelos = new EquipInfo[10];
         for (int i = 0; i < 10; i++)
-            equipamiento.pelos[i] = new EquipInfo { key = i, price = 150 + 50 * i, tipo = "Pelo", indice = i + 1 };
+            equipamiento.pelos[i] = new EquipInfo { price = 150 + 50 * i, indice = i + 1 };
         equipamiento.accesorios = new EquipInfo[] {
             Accesorio(1, 200, 1, 0, 0), Accesorio(2, 400, 0, 2, 0), Accesorio(3, 700, 0, 1, 2), Accesorio(4, 1200, 2, 0, 3) };
 
@@ -219,7 +219,7 @@ public static class MenuScene
         lujo.lujos = new EquipInfo[15];
         for (int i = 0; i < 15; i++)
             lujo.lujos[i] = new EquipInfo {
-                key = i, name = i < 6 ? nombresLujo[i] : "", price = preciosLujo[i], tipo = "Lujo",
+                key = i, name = i < 6 ? nombresLujo[i] : "", price = preciosLujo[i],
                 modTiempoMin = segundosLujo[i] / 60, modTiempoSec = segundosLujo[i] % 60 };
 
         // Shop tutorial: panel0..7 as its steps find them (Text, Text (1) and the arrow images are found by name).
@@ -323,13 +323,13 @@ public static class MenuScene
 
     static EquipInfo Bota(string nombre, int precio, int pot, int pre, int res, string textura)
     {
-        return new EquipInfo { name = nombre, price = precio, tipo = "Bota", durabilidad = 10,
+        return new EquipInfo { name = nombre, price = precio,
             modPotencia = pot, modPrecision = pre, modResistencia = res, textura = Resources.Load<Texture>("Botas/" + textura) };
     }
 
     static EquipInfo Accesorio(int indice, int precio, int pot, int pre, int res)
     {
-        return new EquipInfo { key = indice - 1, price = precio, tipo = "Accesorio", indice = indice,
+        return new EquipInfo { price = precio, indice = indice,
             modPotencia = pot, modPrecision = pre, modResistencia = res };
     }
 }

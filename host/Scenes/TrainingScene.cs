@@ -33,13 +33,6 @@ public static class TrainingScene
         SceneKit.Add<SphereCollider>(balon).radius = 0.11f;
         PelotaEntreno pelota = SceneKit.Add<PelotaEntreno>(balon);
         pelota.jugadorAnim = anim;
-        pelota.posicionPenalti = new Vector3(0f, 0.11f, 0f);
-        pelota.posicionLado = new Vector3(-12f, 0.11f, 4f);
-        pelota.lineaPorteria = 11f;
-        pelota.factorVelocidad = 0.25f;
-        pelota.alturaMaxima = 4f;
-        pelota.gestoMinimo = 50f;
-        pelota.tiempoRespawn = 2f;
 
         // The goal face: a ball entering its front counts a goal (EntrenoDetection.OnCollisionEnter).
         GameObject porteria = SceneKit.Obj("Porteria");
@@ -58,7 +51,7 @@ public static class TrainingScene
         manos.size = new Vector3(1.6f, 2f, 0.4f);
         GoalKeeper portero = SceneKit.Add<GoalKeeper>(porteraso);
         SceneKit.Add<GoalKeeperLevel>(porteraso);
-        SceneKit.Add<GoalKeeperHorizontalFly>(porteraso).maxX = 3.2f;
+        SceneKit.Add<GoalKeeperHorizontalFly>(porteraso);
 
         // The finish line of the sprint (EntrenoDetection.OnTriggerEnter with the "Player").
         GameObject meta = SceneKit.Obj("Meta");
@@ -90,7 +83,6 @@ public static class TrainingScene
         camara.transform.position = new Vector3(0f, 2f, -5f);
         SpectacularCamEntreno camEntreno = SceneKit.Add<SpectacularCamEntreno>(camara);
         camEntreno.objetivo = balon.transform;
-        camEntreno.suavizado = 3f;
 
         ShootGestureListenerEntreno gesto = SceneKit.Comp<ShootGestureListenerEntreno>("ShootGestureListener");
         gesto.pelota = pelota;
@@ -110,8 +102,6 @@ public static class TrainingScene
         fin.resultado = SceneKit.Comp<Text>("Resultado", finGo);
         fin.estadistica = SceneKit.Comp<Text>("Estadistica", finGo);
         fin.mejora = SceneKit.Comp<Text>("Mejora", finGo);
-        fin.tiempoPerfecto = 6f;
-        fin.segundosPorPunto = 1f;
         SceneKit.Obj("BotonFin", finGo);
 
         EntrenosManager em = SceneKit.Comp<EntrenosManager>("MatchManager");

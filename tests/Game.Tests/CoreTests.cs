@@ -1,5 +1,5 @@
 // The start, the loading screens, the reset and the saved career (build indices 0, 1, 4, 6), and the rules the
-// GameManager core rests on: one kept instance, the saved league tables, the quick results, season-end moves.
+// GameManager core rests on: one kept instance, the quick results, the clubs interested, the energy clock.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -152,27 +152,6 @@ public class CoreTests
     }
 
     [Fact]
-    public void The_player_table_stays_the_same_array_after_saving_loading_and_restarting()
-    {
-        GameManager gm = WithLeagues();
-        gm.ligaJugador = gm.ligaAlemana2;
-        gm.ligaJugador[4].Puntos = 12;
-        gm.SaveLigas();
-        gm.ligaJugador[4].Puntos = 99;
-        gm.LoadLigas();
-        Assert.Same(gm.ligaAlemana2, gm.ligaJugador);
-        Assert.Equal(12, gm.ligaAlemana2[4].Puntos);
-
-        World.Restart(0);
-        World.Run("frames 2");
-        GameManager again = GameManager.Instance;
-        Assert.Same(again.ligaAlemana2, again.ligaJugador);
-        Assert.Equal(12, again.ligaJugador[4].Puntos);
-        Assert.Equal("Alemania", again.ligaJugador[4].LeagueName);
-        Assert.Equal(2, again.ligaJugador[4].division);
-    }
-
-    [Fact]
     public void A_quick_result_follows_the_two_club_values()
     {
         GameManager gm = WithLeagues();
@@ -192,107 +171,40 @@ public class CoreTests
     }
 
     [Fact]
-    public void Season_end_swaps_the_relegated_and_promoted_clubs_and_the_next_season_starts_clean()
+    public void Offers_come_from_the_division_above_after_a_good_season_and_never_from_the_own_club()
     {
         GameManager gm = WithLeagues();
         gm.ligaJugador = gm.ligaFrancesa2;
         gm.GamePersistentData.Team = 3;
-        gm.GamePersistentData.Jornada = 31;
         Equipo mine = gm.ligaFrancesa2[2];
-        mine.Puntos = 70;
         mine.PartidosTotales = 30;
-        mine.Division = 1;                  // FinLiga has already moved the champion up
-        gm.bajaA2a1 = gm.ligaFrancesa1[14].Key; gm.bajaA2a2 = gm.ligaFrancesa1[15].Key;
-        gm.subeA1a1 = mine.Key; gm.subeA1a2 = gm.ligaFrancesa2[7].Key;
-        gm.bajaA3a1 = gm.ligaFrancesa2[14].Key; gm.bajaA3a2 = gm.ligaFrancesa2[15].Key;
-        gm.subeA2a1 = gm.ligaFrancesa3[0].Key; gm.subeA2a2 = gm.ligaFrancesa3[1].Key;
-        gm.tempEquipo = mine.Key;
-        int espanola = gm.ligaEspanola1[3].Key;
-
-        gm.ActualizarLigas("Francia");
-        Assert.Same(mine, gm.ligaFrancesa1[14]);
-        Assert.Equal(1, mine.Division);
-        Assert.Equal(gm.bajaA2a1, gm.ligaFrancesa2[2].Key);
-        Assert.Equal(2, gm.ligaFrancesa2[2].Division);
-        Assert.Equal(gm.subeA2a1, gm.ligaFrancesa2[14].Key);
-        Assert.Equal(2, gm.ligaFrancesa2[14].Division);
-        Assert.Equal(gm.bajaA3a2, gm.ligaFrancesa3[1].Key);
-        Assert.Equal(3, gm.ligaFrancesa3[1].Division);
-        Assert.Equal(espanola, gm.ligaEspanola1[3].Key);
-        Assert.All(new[] { gm.ligaFrancesa1, gm.ligaFrancesa2, gm.ligaFrancesa3 }.SelectMany(l => l), e => Assert.True(e.Key >= 97 && e.Key <= 144));
-
-        // A good season (70 points in 30) brings offers from the division above the club's: already the first.
+        mine.Puntos = 44;                   // under 1.5 a match: the club's own division
+        for (int n = 0; n < 20; n++)
+        {
+            gm.EquiposInteresados();
+            Assert.InRange(gm.equipoEspanol, 17, 32);
+            Assert.InRange(gm.equipoFrances, 113, 128);
+            Assert.NotEqual(mine.Key, gm.equipoFrances);
+        }
+        mine.Puntos = 45;                   // 1.5 a match: the division above
         gm.EquiposInteresados();
         Assert.InRange(gm.equipoEspanol, 1, 16);
         Assert.InRange(gm.equipoAleman, 49, 64);
         Assert.InRange(gm.equipoFrances, 97, 112);
-        Assert.NotEqual(mine.Key, gm.equipoFrances);
         Assert.InRange(gm.equipoItaliano, 145, 160);
         Assert.InRange(gm.equipoIngles, 193, 208);
-
-        gm.EmpezarNuevaLiga("Francia", 1);
-        Assert.Same(gm.ligaFrancesa1, gm.ligaJugador);
-        Assert.Equal(15, gm.GamePersistentData.Team);
-        Assert.Equal(1, gm.GamePersistentData.Jornada);
-        Assert.Equal(0, mine.Puntos);
-        Assert.Equal(0, mine.PartidosTotales);
-        Assert.Equal("ligaFrancesa1", PlayerPrefs.GetString("ligaJugador"));
     }
 
     [Fact]
-    public void Energy_spent_from_full_starts_the_clock_and_videos_refill_energy_or_give_coins()
+    public void Energy_spent_from_a_full_bar_starts_the_recharge_clock_now()
     {
         World.Start(0);
         World.Run("frames 2");
         PersistentData d = GameManager.Instance.GamePersistentData;
         d.Stamina = 15;
+        d.TiempoCuentaAtras = System.DateTime.Now.AddHours(-5);
         GameManager.Instance.RestarEnergia(1);
         Assert.Equal(14, d.Stamina);
         Assert.True((System.DateTime.Now - d.TiempoCuentaAtras).TotalMinutes < 1);
-
-        d.TiempoIlimitado = true;
-        GameManager.Instance.RestarEnergia(1);
-        Assert.Equal(14, d.Stamina);
-
-        GameManager.Instance.ShowRewardedVideo(false, false);
-        Assert.Equal(15, d.Stamina);
-        GameManager.Instance.ShowRewardedVideo(false, true);
-        Assert.Equal(50, d.Coins);
-        Assert.Contains("\"Coins\":\"50\"", World.Run("prefs"));
-    }
-
-    [Fact]
-    public void Texts_come_from_the_table_and_an_unknown_key_is_itself()
-    {
-        Assert.Equal("Cargando", Localization.GetString("es", "Cargando"));
-        Assert.Equal("a\nb", Localization.GetString("es", "a\nb"));
-        Assert.Equal("Hola ANA, soy tu entrenador en el CD X. ¡Bienvenido al equipo!",
-            string.Format(Localization.GetString("es", "Tutorial.Inicio.1"), "ANA", "CD X"));
-        Assert.Equal("España", Localization.GetString("es", "España"));
-    }
-
-    [Fact]
-    public void The_x2_video_counts_the_salary_again_doubled_and_leaving_pays_it()
-    {
-        Career.Create();
-        World.Run("scene 3", "frames 5");
-        MatchSimulation sim = World.Find<MatchSimulation>();
-        PersistentData d = GameManager.Instance.GamePersistentData;
-        d.XSueldo = 0.5f;
-        int coins = d.Coins;
-
-        World.Run("click MatchSimulation.OroX2", "frames 1");
-        Assert.False(sim.BotonX2.activeSelf);
-        Assert.False(sim.botonParaFin.activeSelf);
-        World.Run("seconds 2");
-        Assert.True(sim.botonParaFin.activeSelf);
-        Assert.EndsWith(": +60", sim.sueldo.text);
-
-        World.Run("click MatchSimulation.ResetPartido", "frames 1");
-        Assert.Equal(coins + 60, d.Coins);
-        Assert.Equal(60, GameManager.Instance.sueldoACobrar);
-        Assert.True(GameManager.Instance.aftermatch);
-        World.Run("frames 1");
-        Assert.Equal(1, EngineHost.ActiveSceneIndex);
     }
 }

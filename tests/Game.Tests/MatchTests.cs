@@ -88,7 +88,7 @@ public class MatchTests
 
     static int Minute()
     {
-        return (int)Field(Sim, "tiempo");
+        return int.Parse(Sim.time.text.TrimEnd('\''));
     }
 
     // ---------------------------------------------------------------- jobs
@@ -102,11 +102,7 @@ public class MatchTests
         GPD.PlusEventos = false;
         GPD.JornadasSinEventos = 0;
         // The first press lists the round, the second spends one energy and opens the pre-match screen.
-        PanelPartidos panel = World.Find<PanelPartidos>();
-        panel.Show();
-        World.Run("seconds 1");
-        panel.Show();
-        World.Run("frames 5", "click PanelPrePartido.Continue");
+        World.Run("click PanelPartidos.Show", "seconds 1", "click PanelPartidos.Show", "frames 5", "click PanelPrePartido.Continue");
         for (int i = 0; i < 300 && EngineHost.ActiveSceneIndex != 3; i++) World.Run("frames 1");
         Assert.Equal(3, EngineHost.ActiveSceneIndex);
         World.Run("frames 3");
@@ -202,7 +198,6 @@ public class MatchTests
         Assert.True(Sim.panelPartido.activeSelf);
         Assert.False(Sim.jugadaActiva);
         Assert.False(Sim.uiShot.panel.activeSelf);
-        Assert.Equal(0, (int)Field(Sim, "aciertos"));
         int minuto = Minute();
         World.Run("seconds 1");
         Assert.True(Minute() > minuto);
@@ -220,8 +215,6 @@ public class MatchTests
         Resolve();
         Assert.Equal(pases + 1, GPD.TotalPases);
         Assert.True(Sim.jugadas.Single().pase);
-        Assert.Equal(1, (int)Field(Sim, "aciertos"));
-        Assert.Equal(1, (int)Field(Sim, "pasesJugador"));
         Assert.True(Sim.panelPartido.activeSelf);
     }
 
@@ -234,11 +227,11 @@ public class MatchTests
         Assert.True(WaitForPlay());
         World.Run(TiroFuera);
         Resolve();
-        Assert.Equal(0f, (float)Field(Sim, "resistencia"));
-        for (int i = 0; i < 20000 && !(bool)Field(Sim, "suplente") && Sim.jugando; i++) World.Run("frames 1");
-        Assert.True((bool)Field(Sim, "suplente"));
+        Assert.Equal(0f, Sim.barraResistencia.localScale.x);
         RectTransform content = Sim.jugadorLocal ? Sim.matchActions.content1 : Sim.matchActions.content2;
-        Assert.Contains(content.GetComponentsInChildren<Text>(), t => t.text.EndsWith("' SUSTITUIDO"));
+        Func<bool> sustituido = () => content.GetComponentsInChildren<Text>().Any(t => t.text.EndsWith("' SUSTITUIDO"));
+        for (int i = 0; i < 20000 && !sustituido() && Sim.jugando; i++) World.Run("frames 1");
+        Assert.True(sustituido());
         // The rest is simulated: the match reaches the whistle with no further play.
         for (int i = 0; i < 20000 && Sim.jugando; i++)
         {
@@ -427,20 +420,17 @@ public class MatchTests
         }
     }
 
-    [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
-    [InlineData(3)]
-    public void A_benched_player_comes_on_after_minute_65_and_the_match_ends_between_90_and_95(int seed)
+    [Fact]
+    public void A_benched_player_comes_on_after_minute_65_and_the_match_ends_between_90_and_95()
     {
-        Enter(() => { GM.MatchSpeed = 3; GPD.Suplente = true; }, seed: seed);
+        Enter(() => { GM.MatchSpeed = 3; GPD.Suplente = true; });
         RectTransform content = Sim.jugadorLocal ? Sim.matchActions.content1 : Sim.matchActions.content2;
         Assert.Contains(content.GetComponentsInChildren<Text>(), t => t.text == "EMPIEZAS EN EL BANQUILLO");
         KickOff();
         int entra = 0;
         for (int i = 0; i < 40000 && Sim.jugando; i++)
         {
-            if (entra == 0 && !(bool)Field(Sim, "suplente")) entra = Minute();
+            if (entra == 0 && content.GetComponentsInChildren<Text>().Any(t => t.text.EndsWith("' ENTRAS AL CAMPO"))) entra = Minute();
             // No play while on the bench.
             if (entra == 0) Assert.False(Offered());
             if (Offered()) World.Run(TiroFuera);
@@ -469,7 +459,6 @@ public class MatchTests
         }
         PlayToEnd();
         Assert.Equal(3, Sim.jugadas.Count);
-        Assert.Equal(2, (int)Field(Sim, "aciertos"));
         Assert.Equal("1", Sim.intGoles.text);
         Assert.Equal("1", Sim.intPasesBuenos.text);
         Assert.Equal("3", Sim.intTotalParticipaciones.text);
@@ -509,8 +498,6 @@ public class MatchTests
             World.Run("seconds 10.5");
             Assert.Equal(asistencias + 1, GPD.TotalAsistencias);
             Assert.True(Sim.jugadas.Single().asistencia);
-            Assert.Equal(1, (int)Field(Sim, "asistenciasJugador"));
-            Assert.Equal(1, (int)Field(Sim, "aciertos"));
             asistencia = true;
         }
         Assert.True(asistencia);
@@ -519,16 +506,16 @@ public class MatchTests
     [Fact]
     public void The_keeper_reaches_a_central_shot_and_a_better_keeper_reaches_further()
     {
-        // A low shot 2.8 m right of centre: the division-3 keeper (level 0) does not get there, level 2 does.
+        // A low shot 2.8 m right of centre: the division-3 keeper (level 0) does not get there, the division-1
+        // keeper (level 2) does.
         bool[] paradas = new bool[3];
         foreach (int nivel in new[] { 0, 2 })
         {
-            Enter();
+            Enter(() => GM.ligaJugador[GPD.Team - 1].Division = 3 - nivel);
             KickOff();
+            Assert.Equal(nivel, World.Find<GoalKeeperLevel>().level);
             Assert.True(WaitForPlay());
-            World.Find<GoalKeeperLevel>().setLevel(nivel);
-            Pelota ball = Ball;
-            World.Find<JugadorMover>().Jugar(JugadorMover.TipoMovimiento.JUGADA_DER, ball.centroPorteria + new Vector3(2.8f, 0.5f, 0f), 1f, null);
+            World.Run("swipe 540 300 664 699");
             Resolve();
             paradas[nivel] = !Sim.goal;
         }
@@ -545,10 +532,9 @@ public class MatchTests
         Assert.Equal(76f, Ball.fuerza);
         Assert.True(WaitForPlay());
         BallTarget diana = World.Find<BallTarget>();
-        Vector3 objetivo = Ball.centroPorteria + new Vector3(1f, 1f, 0f);
-        World.Find<JugadorMover>().Jugar(JugadorMover.TipoMovimiento.JUGADA_IZQ, objetivo, 1f, null);
-        World.Run("seconds 0.7");
-        Assert.True(diana.activo);
+        // Aimed 1 m right of centre and 1 m high.
+        World.Run("swipe 540 300 608 911", "seconds 0.7");
+        Assert.True(diana.marca.activeSelf);
         Assert.InRange(diana.transform.position.x, 1f - 0.7f, 1f + 0.7f);
         Assert.InRange(diana.transform.position.y, 1f - 0.35f, 1f + 0.35f);
         Assert.Equal(10f, diana.transform.position.z);

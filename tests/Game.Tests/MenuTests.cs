@@ -451,6 +451,7 @@ public class MenuTests
         Assert.Contains("\"TutorialTienda\":\"True\"", PlayerPrefs.GetString("GamePersistentData"));
         Assert.False(World.Find<TutorialTienda>().gameObject.activeInHierarchy);
         Assert.False(World.Find<PanelTienda>().gameObject.activeInHierarchy);
+        Assert.Same(World.Find<MainMenuManager>().musicaMain, AudioManager.Instance.musicaActual);
 
         // A tutorial shown again (quit before its end) does not grant the coins a second time.
         World.Find<TutorialTienda>().Show();
@@ -563,5 +564,27 @@ public class MenuTests
         Assert.True(menu.menuTienda.gameObject.activeInHierarchy);
         Assert.False(menu.menuTienda.panelBebidas.activeInHierarchy);
         Assert.False(menu.panelfin.gameObject.activeInHierarchy);
+    }
+
+    [Fact]
+    public void SeasonEnd_TheCoinLabelHeldForTheSalaryCountFollowsTheCoinsAgainAfterTheSeasonEndPanel()
+    {
+        Career.Create();
+        Datos.Jornada = 30;
+        GM.ligaJugador[Datos.Team - 1].Puntos = 80;
+        World.Find<PanelPartidos>().SetTeams(30);
+        Datos.Coins = 100;
+        GM.sueldoACobrar = 20;
+        GM.aftermatch = true;
+        World.Run("scene 2", "frames 10");
+        TopBar barra = World.Find<TopBar>();
+        Assert.Equal("80", barra.monedas.text);
+
+        // The champion edition, then the season-end panel, which hides the bar; no salary count runs on this path.
+        NoErrors(World.Run("click PanelPeriodico.Continuar", "frames 5", "click PanelPeriodico.Continuar", "frames 5",
+            "click FinLiga.BotonContinueAPantallaDeAscensosYDespcensos", "frames 5", "click FinLiga.OfertasFinTemporada", "frames 5",
+            "click FinLiga.BotonContinuar", "frames 5"));
+        Assert.True(barra.gameObject.activeInHierarchy);
+        Assert.Equal(Datos.Coins.ToString(), barra.monedas.text);
     }
 }

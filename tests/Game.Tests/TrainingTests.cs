@@ -277,7 +277,7 @@ public class TrainingTests
     }
 
     [Fact]
-    public void Gain_IsTheDrillScorePaidOnceDoubledByTheLuxuryCappedAt100AndSaved()
+    public void Gain_IsTheDrillScorePaidOnceCappedAt100AndSaved()
     {
         Career.Create();
         PanelFinEntrenamiento fin;
@@ -293,18 +293,16 @@ public class TrainingTests
         Assert.Equal("+2", fin.mejora.text);
         GM.entrPotencia = false;
 
-        // Precision with the "Entreno" luxury: 3 passes give 6, but never above 100.
-        Datos.Precision = 97;
-        Datos.PlusEntrenos = true;
+        // Precision: 3 passes give 3, but never above 100.
+        Datos.Precision = 98;
         GM.entrPrecision = true;
         NoErrors(World.Run("scene 5", "frames 2"));
         World.Find<EntrenosManager>().pases = 3;
         fin = World.Find<PanelFinEntrenamiento>();
         fin.Show();
         Assert.Equal(100, Datos.Precision);
-        Assert.Equal("+3", fin.mejora.text);
+        Assert.Equal("+2", fin.mejora.text);
         GM.entrPrecision = false;
-        Datos.PlusEntrenos = false;
 
         // Sprint: up to 6 s scores 5, one point less for each second more, never below 0.
         GM.entrResistencia = true;
