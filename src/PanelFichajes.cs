@@ -886,7 +886,7 @@ public class PanelFichajes : MonoBehaviour
 	/// botonPais must be the name of a child of PanelBotones. Fichadooo later matches it against
 	/// ButtonAlemania, ButtonInglaterra, ButtonFrancia, ButtonEspaña and ButtonItalia, and any
 	/// other name confirms nothing. The sound plays on every tap, but presed lets only the first
-	/// tap start the animations until BotonNo clears it.
+	/// tap start the animations until BotonNo or a confirmed transfer clears it.
 	/// </summary>
 	public void DarleAlEscudo(string botonPais)
 	{
@@ -1225,6 +1225,8 @@ public class PanelFichajes : MonoBehaviour
     {
         vfxFichado.Play();
         yield return new WaitForSeconds(1.5f);
+        // The panel closes on the transfer, so a later visit to the market can pick a club again.
+        presed = false;
         switch (tempTeam)
         {
             case "ButtonAlemania":

@@ -331,6 +331,12 @@ public class SeasonTests
             Assert.Equal(e.PartidosTotales, e.PartidosGanados + e.PartidosEmpatados + e.PartidosPerdidos);
             Assert.Equal(3 * e.PartidosGanados + e.PartidosEmpatados, e.Puntos);
         }
+
+        // The market opened again before the menu reloads takes the club picked this time.
+        fichajes.Show();
+        int francesa = GM.equipoFrances;
+        World.Run("click PanelFichajes.DarleAlEscudo ButtonFrancia", "seconds 1", "click PanelFichajes.BotonOK", "seconds 2");
+        Assert.Equal(francesa, Me.Key);
     }
 
     [Fact]
