@@ -17,46 +17,38 @@ public static class LoadingScenes
         if (!Alive<AudioManager>())
             SceneKit.Comp<AudioManager>("Audio manager");
 
-        GameObject canvas = SceneKit.Obj("Canvas");
-        PantallaCargaInicial p = SceneKit.Comp<PantallaCargaInicial>("PantallaCargaInicial", canvas);
-        p.rotLoading = Spin();
-        p.animationLoadingSpeed = 1f;
-        p.textScale = Blink();
-        p.textSpeed = 1f;
-        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
-        p.imagenLoading = Spinner(canvas);
+        Pantalla<PantallaCargaInicial>();
     }
 
     /// <summary>Index 1: PantallaLoad, which goes on to the menu.</summary>
     public static void Scene1()
     {
-        GameObject canvas = SceneKit.Obj("Canvas");
-        PantallaLoad p = SceneKit.Comp<PantallaLoad>("PantallaLoad", canvas);
-        p.rotLoading = Spin();
-        p.animationLoadingSpeed = 1f;
-        p.textScale = Blink();
-        p.textSpeed = 1f;
-        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
-        p.imagenLoading = Spinner(canvas);
+        Pantalla<PantallaLoad>();
     }
 
     /// <summary>Index 4: PantallaLoadEntreno, which goes on to the training scene.</summary>
     public static void Scene4()
     {
-        GameObject canvas = SceneKit.Obj("Canvas");
-        PantallaLoadEntreno p = SceneKit.Comp<PantallaLoadEntreno>("PantallaLoadEntreno", canvas);
-        p.rotLoading = Spin();
-        p.animationLoadingSpeed = 1f;
-        p.textScale = Blink();
-        p.textSpeed = 1f;
-        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
-        p.imagenLoading = Spinner(canvas);
+        Pantalla<PantallaLoadEntreno>();
     }
 
     /// <summary>Index 6: TotalReset, which wipes the saved game and goes to the loading screen.</summary>
     public static void Scene6()
     {
         SceneKit.Comp<TotalReset>("TotalReset");
+    }
+
+    // A loading screen on its canvas: the three loading-screen scripts read the same inspector fields.
+    static void Pantalla<T>() where T : Component
+    {
+        GameObject canvas = SceneKit.Obj("Canvas");
+        dynamic p = SceneKit.Comp<T>(typeof(T).Name, canvas);
+        p.rotLoading = Spin();
+        p.animationLoadingSpeed = 1f;
+        p.textScale = Blink();
+        p.textSpeed = 1f;
+        p.loadingText = SceneKit.Comp<Text>("LoadingText", canvas);
+        p.imagenLoading = Spinner(canvas);
     }
 
     // One turn of the spinner per curve second: starts below 360 and reaches it, so each pass ends and restarts.

@@ -245,7 +245,7 @@ public static class MenuScene
         SceneKit.Obj("PanelPromo", promoGo, false);
         CrossPromoScript promo = SceneKit.Add<CrossPromoScript>(promoGo);
         promo.gamesSprites = Sprites("CrossPromo/", "Juego1", "Juego2");
-        promo.gameLinks = new string[] { "https://example.com/games/penalty-kings", "https://example.com/games/goal-hero" };
+        promo.gameLinks = new string[] { "https://example.com/games/1", "https://example.com/games/2" };
 
         // Loading screen before a match or a drill.
         GameObject cargaGo = SceneKit.Obj("PantallaDeCarga", canvas);
