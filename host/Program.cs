@@ -26,11 +26,6 @@ public static class Program
                 file = args[i];
         }
 
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-        CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.InvariantCulture;
-        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
-
         TextReader input;
         try { input = file == null ? Console.In : new StreamReader(file); }
         catch (Exception e)
@@ -39,8 +34,7 @@ public static class Program
             return 2;
         }
 
-        UnityEngine.Random.InitState(seed);
-        EngineHost.SceneBuilder = SceneTable.Build;
+        Setup(seed);
         string boot = Commands.Run("scene 0");
         if (boot.Length > 0) Console.WriteLine(boot);
 
@@ -60,5 +54,17 @@ public static class Program
             }
         }
         return 0;
+    }
+
+    /// <summary>What every start does, the host's and the tests' (World): numbers in the invariant culture,
+    /// Random seeded, the scene table building the scenes the engine loads.</summary>
+    public static void Setup(int seed)
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.InvariantCulture;
+        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+        UnityEngine.Random.InitState(seed);
+        EngineHost.SceneBuilder = SceneTable.Build;
     }
 }

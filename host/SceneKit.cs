@@ -40,6 +40,15 @@ public static class SceneKit
         return Add<T>(Obj(name, parent, active));
     }
 
+    /// <summary>The sprites folder + name for each name, in order (blank art, as Resources.Load answers).</summary>
+    public static Sprite[] Sprites(string folder, params string[] names)
+    {
+        Sprite[] s = new Sprite[names.Length];
+        for (int i = 0; i < names.Length; i++)
+            s[i] = Resources.Load<Sprite>(folder + names[i]);
+        return s;
+    }
+
     /// <summary>
     /// Every null public or [SerializeField] field of every project component built in this scene gets what a
     /// scene file would have given it: a project MonoBehaviour type the scene's component of that type (first

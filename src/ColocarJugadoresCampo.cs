@@ -59,10 +59,7 @@ public class ColocarJugadoresCampo : MonoBehaviour
 		con.sim.jugadorMover.Colocar(balon, con.sim.GetDisparo().centroPorteria);
 		barrera.gameObject.SetActive(false);
 		StopAllCoroutines();
-		for (int i = 0; i < companeros.Length; i++)
-		{
-			companeros[i].transform.position = posicionesCorner[i % posicionesCorner.Length];
-		}
+		ColocarCompaneros(posicionesCorner);
 		for (int i = 0; i < defensas.Length; i++)
 		{
 			Vector3 junto = companeros.Length > 0 ? companeros[i % companeros.Length].transform.position : balon;
@@ -83,14 +80,8 @@ public class ColocarJugadoresCampo : MonoBehaviour
 		barrera.gameObject.SetActive(true);
 		barrera.transform.position = balon + dir.normalized * distanciaBarrera;
 		barrera.ResetBarrera();
-		for (int i = 0; i < companeros.Length; i++)
-		{
-			companeros[i].transform.position = posicionesFalta[i % posicionesFalta.Length];
-		}
-		for (int i = 0; i < defensas.Length; i++)
-		{
-			ColocarDefensa(defensas[i], defensasFalta[i % defensasFalta.Length]);
-		}
+		ColocarCompaneros(posicionesFalta);
+		ColocarDefensas(defensasFalta);
 	}
 
 	public void ColocarJugadoresPenalty()
@@ -99,14 +90,8 @@ public class ColocarJugadoresCampo : MonoBehaviour
 		con.sim.jugadorMover.Colocar(balon, con.sim.GetDisparo().centroPorteria);
 		barrera.gameObject.SetActive(false);
 		StopAllCoroutines();
-		for (int i = 0; i < companeros.Length; i++)
-		{
-			companeros[i].transform.position = posicionesPenalty[i % posicionesPenalty.Length];
-		}
-		for (int i = 0; i < defensas.Length; i++)
-		{
-			ColocarDefensa(defensas[i], defensasPenalty[i % defensasPenalty.Length]);
-		}
+		ColocarCompaneros(posicionesPenalty);
+		ColocarDefensas(defensasPenalty);
 	}
 
 	/// <summary>Teammates stop their runs (a pass is on its way, or the play was cut off).</summary>
@@ -130,6 +115,23 @@ public class ColocarJugadoresCampo : MonoBehaviour
 		Vector3 balon = con.sim.GetDisparo().transform.position;
 		balon.y = 0f;
 		return balon;
+	}
+
+	/// <summary>Set pieces: each teammate, then each defender, at the fixed place of its index.</summary>
+	void ColocarCompaneros(Vector3[] posiciones)
+	{
+		for (int i = 0; i < companeros.Length; i++)
+		{
+			companeros[i].transform.position = posiciones[i % posiciones.Length];
+		}
+	}
+
+	void ColocarDefensas(Vector3[] posiciones)
+	{
+		for (int i = 0; i < defensas.Length; i++)
+		{
+			ColocarDefensa(defensas[i], posiciones[i % posiciones.Length]);
+		}
 	}
 
 	void ColocarDefensa(GameObject defensa, Vector3 pos)

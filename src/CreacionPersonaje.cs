@@ -53,8 +53,7 @@ public class CreacionPersonaje : MonoBehaviour {
 	}
 
 	public void Aceptar() {
-		if (Singleton<AudioManager>.Instance.effectBoton != null)
-			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
+		Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		gameObject.SetActive(false);
 		panelInicio.panelBotones.SetActive(true);
 		panelInicio.panelTextoFichajes.SetActive(true);

@@ -32,9 +32,7 @@ public class EventosJuego : MonoBehaviour {
 	/// </summary>
 	public void Aceptar()
 	{
-		if (Singleton<AudioManager>.Instance.effectBoton != null) {
-			Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
-		}
+		Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
 		Singleton<GameManager>.Instance.maletin = true;
 		Singleton<GameManager>.Instance.GamePersistentData.Coins += dinero;
 		mainmenu.topBar.HacerAnimacionCobrarEvento (dinero);
@@ -47,9 +45,7 @@ public class EventosJuego : MonoBehaviour {
 	/// </summary>
 	public void Rechazar()
 	{
-		if (Singleton<AudioManager>.Instance.effectBoton != null) {
-			Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
-		}
+		Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
 		Singleton<GameManager>.Instance.maletin = false;
 		IrAlPartido ();
 	}

@@ -377,7 +377,7 @@ public class GameManager : Singleton<GameManager>
 	}
 
 	/// <summary>
-	/// Spends energy. Nothing is spent while the energy is unlimited. Spending from a full bar
+	/// Spends energy and saves it. Nothing is spent while the energy is unlimited. Spending from a full bar
 	/// starts the recharge clock now, since TopBar does not move it while the bar is full.
 	/// </summary>
 	public void RestarEnergia(int energia)
@@ -387,6 +387,7 @@ public class GameManager : Singleton<GameManager>
 		if (GamePersistentData.Stamina >= energiaMaxima)
 			GamePersistentData.TiempoCuentaAtras = DateTime.Now;
 		GamePersistentData.Stamina -= energia;
+		SaveData();
 	}
 
 	// Shirt-number digits are textures placed on the shirt by their offset: two digits side by
@@ -517,9 +518,10 @@ public class GameManager : Singleton<GameManager>
 			{
 				for (int d = 1; d <= 3; d++)
 				{
-					int pos = Posicion(Liga(pais, d), tempEquipo);
+					Equipo[] liga = Liga(pais, d);
+					int pos = Posicion(liga, tempEquipo);
 					if (pos >= 0)
-						return Liga(pais, d)[pos];
+						return liga[pos];
 				}
 			}
 		}

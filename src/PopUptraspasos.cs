@@ -22,9 +22,7 @@ public class PopUptraspasos : MonoBehaviour {
 
 	public void BotonClose()
 	{
-		if (Singleton<AudioManager>.Instance.effectBoton != null) {
-			Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
-		}
+		Singleton<AudioManager>.Instance.PlaySoundEffect (Singleton<AudioManager>.Instance.effectBoton);
 		gameObject.SetActive (false);
 	}
 }

@@ -26,10 +26,11 @@ public class Singleton<T> : MonoBehaviour where T : MonoBehaviour
 					instance = go.AddComponent<T>();
 				}
 				DontDestroyOnLoad(instance.gameObject);
+				// A scene object found before its Awake ran is prepared here.
+				Singleton<T> s = instance as Singleton<T>;
+				if (s != null)
+					s.Preparar();
 			}
-			Singleton<T> s = instance as Singleton<T>;
-			if (s != null)
-				s.Preparar();
 			return instance;
 		}
 	}

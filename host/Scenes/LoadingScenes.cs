@@ -74,7 +74,7 @@ public static class LoadingScenes
     static bool Alive<T>() where T : Component
     {
         foreach (GameObject go in EngineHost.AllObjects())
-            if (go != null && go.GetComponents<T>().Length > 0)
+            if (go.GetComponents<T>().Length > 0)
                 return true;
         return false;
     }

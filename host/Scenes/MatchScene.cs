@@ -216,7 +216,7 @@ public static class MatchScene
         sim.banderaLocal = SceneKit.Comp<Image>("BanderaLocal", panelPartido);
         sim.banderaVisit = SceneKit.Comp<Image>("BanderaVisitante", panelPartido);
         // Read by CogerBanderaPais in this order: España, Francia, Inglaterra, Italia, Alemania.
-        sim.iconosBanderas = Sprites("Banderas/", "España", "Francia", "Inglaterra", "Italia", "Alemania");
+        sim.iconosBanderas = SceneKit.Sprites("Banderas/", "España", "Francia", "Inglaterra", "Italia", "Alemania");
         GameObject velocidad = SceneKit.Obj("BotonVelocidad", panelPartido);
         sim.speedShow = Texto("Text", velocidad, "X1");
         sim.barraResistencia = (RectTransform)SceneKit.Obj("BarraResistencia", panelPartido).transform;
@@ -367,14 +367,6 @@ public static class MatchScene
         for (int i = 0; i < n; i++)
             imgs[i] = SceneKit.Comp<Image>(name + (i + 1), parent, false);
         return imgs;
-    }
-
-    static Sprite[] Sprites(string path, params string[] names)
-    {
-        Sprite[] s = new Sprite[names.Length];
-        for (int i = 0; i < names.Length; i++)
-            s[i] = Resources.Load<Sprite>(path + names[i]);
-        return s;
     }
 
     static void Set(object target, string field, object value)

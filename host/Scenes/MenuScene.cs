@@ -37,7 +37,7 @@ public static class MenuScene
         menu.boton1 = botones[0]; menu.boton2 = botones[1]; menu.boton3 = botones[2]; menu.boton4 = botones[3]; menu.boton5 = botones[4];
         menu.panelBloqueBotones = SceneKit.Obj("PanelBloqueBotones", principal, false);
         // Order read by Start/UpdateValues: Alemania, Francia, Inglaterra, Italia, España.
-        menu.banderas = Sprites("Banderas/", "Alemania", "Francia", "Inglaterra", "Italia", "España");
+        menu.banderas = SceneKit.Sprites("Banderas/", "Alemania", "Francia", "Inglaterra", "Italia", "España");
         // Hide runs time 0 to 1 (shown to hidden), UnHide 1 to 0.
         menu.animScaleBotones = AnimationCurve.Linear(0f, 1f, 1f, 0f);
         menu.speedScaleBotones = 4f;
@@ -244,7 +244,7 @@ public static class MenuScene
         GameObject promoGo = SceneKit.Obj("CrossPromo", canvas);
         SceneKit.Obj("PanelPromo", promoGo, false);
         CrossPromoScript promo = SceneKit.Add<CrossPromoScript>(promoGo);
-        promo.gamesSprites = Sprites("CrossPromo/", "Juego1", "Juego2");
+        promo.gamesSprites = SceneKit.Sprites("CrossPromo/", "Juego1", "Juego2");
         promo.gameLinks = new string[] { "https://example.com/games/1", "https://example.com/games/2" };
 
         // Loading screen before a match or a drill.
@@ -255,11 +255,7 @@ public static class MenuScene
 
         SeasonPanels.Build(canvas);
         // The season's fixtures panel hides the same blocking panel the coach tutorial shows.
-        foreach (GameObject go in EngineHost.AllObjects())
-        {
-            PanelPartidos partidos = go.GetComponent<PanelPartidos>();
-            if (partidos != null) partidos.panelBloqueo = bloqueo;
-        }
+        canvas.transform.Find("PanelPartidos").GetComponent<PanelPartidos>().panelBloqueo = bloqueo;
     }
 
     // Every kit name of Resources/Teams.txt (the colours PanelClasificacion also switches on).
@@ -276,21 +272,15 @@ public static class MenuScene
         return e;
     }
 
-    static Sprite[] Sprites(string carpeta, params string[] nombres)
-    {
-        Sprite[] s = new Sprite[nombres.Length];
-        for (int i = 0; i < nombres.Length; i++) s[i] = Resources.Load<Sprite>(carpeta + nombres[i]);
-        return s;
-    }
-
     static Color[] ColoresPelo()
     {
         return new Color[] { Color.black, new Color(0.4f, 0.25f, 0.1f), new Color(0.95f, 0.85f, 0.4f),
             new Color(0.75f, 0.3f, 0.1f), Color.white, new Color(0.2f, 0.4f, 0.9f) };
     }
 
-    // Badges under PanelBotones/<name>, each with the glow as child 0 and Mascara/Brillo.
-    static GameObject[] Escudos(GameObject parent, params string[] nombres)
+    // Badges under PanelBotones/<name>, each with the glow as child 0 (hidden until a pick shows it) and
+    // Mascara/Brillo. The new-career offers, the transfer market and the end-of-season offers use them.
+    public static GameObject[] Escudos(GameObject parent, params string[] nombres)
     {
         GameObject panel = SceneKit.Obj("PanelBotones", parent);
         GameObject[] botones = new GameObject[nombres.Length];

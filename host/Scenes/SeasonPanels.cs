@@ -55,7 +55,7 @@ public static class SeasonPanels
         GameObject previoGo = SceneKit.Obj("PanelPrePartido", canvas, false);
         PanelPrePartido previo = SceneKit.Add<PanelPrePartido>(previoGo);
         // Order used by MeterBanderas: Alemania, Francia, Inglaterra, España, Italia.
-        previo.banderas = Banderas("Alemania", "Francia", "Inglaterra", "España", "Italia");
+        previo.banderas = SceneKit.Sprites("Banderas/", "Alemania", "Francia", "Inglaterra", "España", "Italia");
         previo.rival = new GameObject[] { SceneKit.Obj("rival", previoGo, false) };
         previo.cuerpoPrefab = SceneKit.Obj("futbolista_rigged", previoGo, false);
 
@@ -79,7 +79,7 @@ public static class SeasonPanels
         // Transfer market, its badges under PanelBotones (PanelFichajes.DarleAlEscudo).
         GameObject fichajesGo = SceneKit.Obj("PanelFichajes", canvas, false);
         PanelFichajes fichajes = SceneKit.Add<PanelFichajes>(fichajesGo);
-        Botones(fichajesGo, "ButtonAlemania", "ButtonFrancia", "ButtonInglaterra", "ButtonItalia", "ButtonEspaña");
+        MenuScene.Escudos(fichajesGo, "ButtonAlemania", "ButtonFrancia", "ButtonInglaterra", "ButtonItalia", "ButtonEspaña");
         fichajes.movSpeed = 3f; fichajes.scaleSpeed = 3f; fichajes.speedBrillo = 2f;
         fichajes.escudoEscala = AnimationCurve.Linear(0f, 1f, 1f, 1.5f);
         fichajes.escudoRot = AnimationCurve.Linear(0f, 0f, 1f, 360f);
@@ -99,7 +99,7 @@ public static class SeasonPanels
         fin.pantallaFinLiga = SceneKit.Obj("PantallaFinLiga", finGo);
         fin.pantallaDeAscensos = SceneKit.Obj("PantallaDeAscensos", finGo, false);
         fin.pantallaFichajes = SceneKit.Obj("PanelFichajes", finGo, false);
-        GameObject[] botonesFin = Botones(fin.pantallaFichajes, "ButtonContinuar", "ButtonAlemania", "ButtonFrancia", "ButtonInglaterra", "ButtonItalia", "ButtonEspana");
+        GameObject[] botonesFin = MenuScene.Escudos(fin.pantallaFichajes, "ButtonContinuar", "ButtonAlemania", "ButtonFrancia", "ButtonInglaterra", "ButtonItalia", "ButtonEspana");
         GameObject imagenContinuar = SceneKit.Obj("Image (1)", botonesFin[0]);
         SceneKit.Add<Image>(imagenContinuar);
         SceneKit.Comp<Text>("Text", imagenContinuar);
@@ -107,7 +107,7 @@ public static class SeasonPanels
         fin.posCopa = SceneKit.Obj("posCopa", fin.pantallaFinLiga).transform;
         fin.panelClasifica = tablaGo;
         // Order used by OfertasFinTemporada: Alemania, Francia, Inglaterra, Italia, España.
-        fin.paises = Banderas("Alemania", "Francia", "Inglaterra", "Italia", "España");
+        fin.paises = SceneKit.Sprites("Banderas/", "Alemania", "Francia", "Inglaterra", "Italia", "España");
         fin.colores = new Color[] { new Color(0f, 0.2f, 0.6f), new Color(0.8f, 0.1f, 0.1f), new Color(0f, 0.5f, 0.2f) };
         fin.bronce = new Color(0.8f, 0.5f, 0.2f);
         fin.movSpeed = 3f; fin.scaleSpeed = 3f; fin.speedBrillo = 2f;
@@ -117,31 +117,10 @@ public static class SeasonPanels
         fin.animOk = AnimationCurve.Linear(0f, -1200f, 1f, -710f);
     }
 
-    static Sprite[] Banderas(params string[] paises)
-    {
-        Sprite[] s = new Sprite[paises.Length];
-        for (int i = 0; i < paises.Length; i++) s[i] = Resources.Load<Sprite>("Banderas/" + paises[i]);
-        return s;
-    }
-
     static Sprite[] Sprites(string path, int n)
     {
         Sprite[] s = new Sprite[n];
         for (int i = 0; i < n; i++) s[i] = Resources.Load<Sprite>(path + i);
         return s;
-    }
-
-    // PanelBotones/<name> with the shine (child 0, an Image) and Mascara/Brillo (an Image).
-    static GameObject[] Botones(GameObject parent, params string[] nombres)
-    {
-        GameObject panel = SceneKit.Obj("PanelBotones", parent);
-        GameObject[] botones = new GameObject[nombres.Length];
-        for (int i = 0; i < nombres.Length; i++)
-        {
-            botones[i] = SceneKit.Obj(nombres[i], panel);
-            SceneKit.Comp<Image>("Brillo", botones[i]);
-            SceneKit.Comp<Image>("Brillo", SceneKit.Obj("Mascara", botones[i]));
-        }
-        return botones;
     }
 }

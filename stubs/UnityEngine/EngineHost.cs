@@ -103,12 +103,23 @@ namespace UnityEngine
             return c;
         }
 
-        static void Wake(Component c)
+        static bool Live(MonoBehaviour mb) { return !mb.destroyed && mb.gameObject != null && mb.gameObject.activeInHierarchy; }
+        /// <summary>Awake, once, when the script's object is active.</summary>
+        static void Awaken(Component c)
         {
-            var mb = c as MonoBehaviour;
-            if (mb == null || mb.destroyed || mb.gameObject == null || !mb.gameObject.activeInHierarchy) return;
-            if (!mb.awoken) { mb.awoken = true; Send(mb, "Awake"); }
-            if (mb.enabled && !mb.enabledState && !mb.destroyed && mb.gameObject.activeInHierarchy) { mb.enabledState = true; Send(mb, "OnEnable"); }
+            if (c is MonoBehaviour mb && !mb.awoken && Live(mb)) { mb.awoken = true; Send(mb, "Awake"); }
+        }
+        /// <summary>OnEnable when an awoken, enabled script is not yet marked enabled and its object is active.</summary>
+        static void Enable(Component c)
+        {
+            if (c is MonoBehaviour mb && mb.awoken && mb.enabled && !mb.enabledState && Live(mb)) { mb.enabledState = true; Send(mb, "OnEnable"); }
+        }
+        static void Wake(Component c) { Awaken(c); Enable(c); }
+        /// <summary>What deactivating or destroying does to a script: OnDisable if it was enabled, and its coroutines stop.</summary>
+        static void SwitchOff(MonoBehaviour mb)
+        {
+            if (mb.enabledState) { mb.enabledState = false; Send(mb, "OnDisable"); }
+            mb.StopAllCoroutines();
         }
 
         internal static void Activated(GameObject go)
@@ -125,11 +136,7 @@ namespace UnityEngine
             if (quiet > 0) return;
             foreach (var g in Subtree(go, true))
                 foreach (var c in g.comps.ToArray())
-                    if (c is MonoBehaviour mb)
-                    {
-                        if (mb.enabledState) { mb.enabledState = false; Send(mb, "OnDisable"); }
-                        mb.StopAllCoroutines();
-                    }
+                    if (c is MonoBehaviour mb) SwitchOff(mb);
         }
 
         internal static void EnabledChanged(Behaviour b)
@@ -147,10 +154,8 @@ namespace UnityEngine
         {
             building = false;
             var list = batch; batch = new List<Component>();
-            foreach (var c in list)
-                if (c is MonoBehaviour mb && !mb.destroyed && !mb.awoken && mb.gameObject.activeInHierarchy) { mb.awoken = true; Send(mb, "Awake"); }
-            foreach (var c in list)
-                if (c is MonoBehaviour mb && !mb.destroyed && mb.awoken && mb.enabled && !mb.enabledState && mb.gameObject.activeInHierarchy) { mb.enabledState = true; Send(mb, "OnEnable"); }
+            foreach (var c in list) Awaken(c);
+            foreach (var c in list) Enable(c);
         }
 
         // ---------------------------------------------------------------- messages
@@ -218,13 +223,13 @@ namespace UnityEngine
                 return;
             }
             object y = c.routine.Current;
-            c.frame = frameCount; c.inner = null; c.waiting = null; c.kind = 0;
+            c.frame = frameCount; c.inner = null; c.load = null; c.kind = 0;
             if (y is WaitForSeconds ws) { c.kind = 1; c.until = Time.timeD + ws.seconds; }
             else if (y is WaitForSecondsRealtime wr) { c.kind = 2; c.until = Time.realtimeD + wr.seconds; }
             else if (y is WaitForFixedUpdate) c.kind = 3;
             else if (y is WaitForEndOfFrame) c.kind = 4;
             else if (y is Coroutine co) { if (!co.done) { c.kind = 5; c.inner = co; } }
-            else if (y is AsyncOperation op) { if (!op.isDone) { c.kind = 6; c.waiting = () => !op.isDone; } }
+            else if (y is AsyncOperation op) { if (!op.isDone) { c.kind = 6; c.load = op; } }
             else if (y is IEnumerator ie)
             {
                 var inner = StartRoutine(c.owner, ie);
@@ -238,7 +243,7 @@ namespace UnityEngine
                 if (c.done) continue;
                 if (phase == 3 || phase == 4) { if (c.kind == phase) Step(c); continue; }
                 if (c.frame >= frameCount) continue;
-                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 2 && Time.realtimeD + 1e-6 >= c.until) || (c.kind == 6 && !c.waiting())) Step(c);
+                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 2 && Time.realtimeD + 1e-6 >= c.until) || (c.kind == 6 && c.load.isDone)) Step(c);
             }
         }
 
@@ -268,7 +273,8 @@ namespace UnityEngine
         }
 
         /// <summary>One frame of 1/30 s: Start, fixed steps (FixedUpdate, physics, WaitForFixedUpdate), Update,
-        /// coroutines, LateUpdate, end-of-frame coroutines, destroys, then a pending scene switch or async load.</summary>
+        /// coroutines, LateUpdate, end-of-frame coroutines, destroys, then a pending scene switch or async load;
+        /// last, the PlayerPrefs file is written if they changed.</summary>
         public static void Frame()
         {
             frameCount++;
@@ -291,6 +297,7 @@ namespace UnityEngine
             Resume(4);
             DestroyDue();
             ScenePhase();
+            PlayerPrefs.Save();
         }
         public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }
 
@@ -311,11 +318,7 @@ namespace UnityEngine
                 var all = Subtree(go, true);
                 foreach (var g in all)
                     foreach (var c in g.comps.ToArray())
-                        if (c is MonoBehaviour mb)
-                        {
-                            if (mb.enabledState) { mb.enabledState = false; Send(mb, "OnDisable"); }
-                            mb.StopAllCoroutines();
-                        }
+                        if (c is MonoBehaviour mb) SwitchOff(mb);
                 foreach (var g in all)
                     foreach (var c in g.comps.ToArray())
                         if (c is MonoBehaviour mb && mb.awoken) Send(mb, "OnDestroy");
@@ -332,8 +335,7 @@ namespace UnityEngine
                 if (c is Transform) return;
                 if (c is MonoBehaviour mb)
                 {
-                    if (mb.enabledState) { mb.enabledState = false; Send(mb, "OnDisable"); }
-                    mb.StopAllCoroutines();
+                    SwitchOff(mb);
                     if (mb.awoken) Send(mb, "OnDestroy");
                 }
                 c.destroyed = true;
@@ -361,7 +363,8 @@ namespace UnityEngine
             }
             if (pendingScene >= 0) { int s = pendingScene; LoadSceneNow(s); }
         }
-        /// <summary>A scene switch done now: destroys every root not kept by DontDestroyOnLoad, then builds the index.</summary>
+        /// <summary>A scene switch done now: destroys every root not kept by DontDestroyOnLoad, then builds the index
+        /// (and writes the PlayerPrefs file if the new scene's Awake/OnEnable changed them).</summary>
         public static void LoadSceneNow(int index)
         {
             pendingScene = -1;
@@ -371,6 +374,7 @@ namespace UnityEngine
             BeginBuild();
             try { SceneBuilder?.Invoke(index); }
             finally { EndBuild(); }
+            PlayerPrefs.Save();
         }
 
         /// <summary>Empty world: every object gone without callbacks; time, coroutines, input, pending loads cleared.</summary>

@@ -243,11 +243,11 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal bool done;
-        internal int kind;            // what it waits for: 0 next frame, 1 scaled time, 3 fixed step, 4 end of frame, 5 other coroutine, 6 condition
+        internal int kind;            // what it waits for: 0 next frame, 1 scaled time, 2 real time, 3 fixed step, 4 end of frame, 5 other coroutine, 6 async load
         internal double until;
         internal int frame;
         internal Coroutine inner;
-        internal Func<bool> waiting;
+        internal AsyncOperation load;
     }
     /// <summary>Scaled game time.</summary>
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }

@@ -88,18 +88,21 @@ namespace UnityEngine
         {
             foreach (var rb in bodies.ToArray()) if (!rb.destroyed && rb.gameObject.activeInHierarchy) rb.Move(dt);
             var live = colliders.FindAll(Live);
+            var body = live.ConvertAll(c => c.attachedRigidbody);
             var now = new Dictionary<long, Tuple<Collider, Collider, Vector3>>();
-            foreach (var a in live)
+            for (int i = 0; i < live.Count; i++)
             {
-                var ra = a.attachedRigidbody;
+                Collider a = live[i];
+                Rigidbody ra = body[i];
                 if (ra == null) continue;
-                foreach (var b in live)
+                for (int j = 0; j < live.Count; j++)
                 {
-                    var rb = b.attachedRigidbody;
+                    Collider b = live[j];
+                    Rigidbody rb = body[j];
                     if (a == b || rb == ra || (rb != null && b.id < a.id)) continue;   // a pair of two bodies is seen from the first
                     long key = Math.Min(a.id, b.id) * 1000000007L + Math.Max(a.id, b.id);
                     Vector3 normal;
-                    if (!now.ContainsKey(key) && Overlap(a, b, out normal)) now[key] = Tuple.Create(a, b, normal);
+                    if (Overlap(a, b, out normal)) now[key] = Tuple.Create(a, b, normal);
                 }
             }
             var before = touching;

@@ -83,16 +83,21 @@ namespace UnityEngine
         public static void Quit() { EngineHost.QuitRequested = true; }
     }
 
-    /// <summary>Keys and values kept in one file (playerprefs.txt) in EngineHost.PrefsFolder, written on every change.</summary>
+    /// <summary>Keys and values kept in one file (playerprefs.txt) in EngineHost.PrefsFolder. The engine writes
+    /// the file once at the end of each frame or scene switch in which something changed, on quit, and before
+    /// the folder changes (not once per key: a save of the career sets many keys).</summary>
     public static class PlayerPrefs
     {
         const string FileName = "playerprefs.txt";
         static Dictionary<string, object> data;
         static string dir;
+        static bool changed;
         internal static string folder { get { if (dir == null) Open(null); return dir; } }
-        /// <summary>Folder: the one given, else env GAME_PREFS_DIR, else the working folder. Loads its file.</summary>
+        /// <summary>Folder: the one given, else env GAME_PREFS_DIR, else the working folder. Loads its file
+        /// (what is not yet written goes to the old folder first).</summary>
         internal static void Open(string path)
         {
+            Save();
             dir = Path.GetFullPath(string.IsNullOrEmpty(path) ? (Environment.GetEnvironmentVariable("GAME_PREFS_DIR") ?? Directory.GetCurrentDirectory()) : path);
             data = new Dictionary<string, object>();
             string file = Path.Combine(dir, FileName);
@@ -118,9 +123,11 @@ namespace UnityEngine
             }
             return b.ToString();
         }
-        /// <summary>Writes the file (one "type TAB key TAB value" line per key).</summary>
+        /// <summary>Writes the file (one "type TAB key TAB value" line per key) if anything changed since the last write.</summary>
         internal static void Save()
         {
+            if (!changed) return;
+            changed = false;
             var b = new StringBuilder();
             foreach (var kv in D)
                 b.Append(kv.Value is int ? "i" : "s").Append('\t').Append(Escape(kv.Key)).Append('\t')
@@ -130,12 +137,12 @@ namespace UnityEngine
             File.WriteAllText(tmp, b.ToString(), new UTF8Encoding(false));
             File.Move(tmp, file, true);
         }
-        public static void SetInt(string key, int value) { D[key] = value; Save(); }
-        public static void SetString(string key, string value) { D[key] = value ?? ""; Save(); }
+        public static void SetInt(string key, int value) { D[key] = value; changed = true; }
+        public static void SetString(string key, string value) { D[key] = value ?? ""; changed = true; }
         public static int GetInt(string key, int defaultValue) { object v; return D.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { object v; return D.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
-        public static void DeleteAll() { D.Clear(); Save(); }
+        public static void DeleteAll() { D.Clear(); changed = true; }
         /// <summary>Every key and value, sorted by key (for the host's `prefs` command).</summary>
         public static IEnumerable<KeyValuePair<string, object>> All() { var l = new List<KeyValuePair<string, object>>(D); l.Sort((a, b) => string.CompareOrdinal(a.Key, b.Key)); return l; }
     }

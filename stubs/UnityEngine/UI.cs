@@ -37,13 +37,6 @@ namespace UnityEngine.UI
         public float value { get { return v; } set { v = Mathf.Clamp01(value); } }
     }
     public class ScrollRect : MonoBehaviour { public Scrollbar verticalScrollbar; }
-    /// <summary>Typing sets text and shows it in textComponent.</summary>
-    public class InputField : MonoBehaviour
-    {
-        string v = "";
-        public Text textComponent;
-        public string text { get { return v; } set { v = value ?? ""; if (textComponent != null) textComponent.text = v; } }
-    }
 }
 
 namespace UnityEngine.SceneManagement

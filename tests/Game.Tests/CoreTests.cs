@@ -196,7 +196,7 @@ public class CoreTests
     }
 
     [Fact]
-    public void Energy_spent_from_a_full_bar_starts_the_recharge_clock_now()
+    public void Energy_spent_from_a_full_bar_starts_the_recharge_clock_now_and_is_saved()
     {
         World.Start(0);
         World.Run("frames 2");
@@ -206,5 +206,7 @@ public class CoreTests
         GameManager.Instance.RestarEnergia(1);
         Assert.Equal(14, d.Stamina);
         Assert.True((System.DateTime.Now - d.TiempoCuentaAtras).TotalMinutes < 1);
+        World.Restart(0);
+        Assert.Equal(14, GameManager.Instance.GamePersistentData.Stamina);
     }
 }

@@ -1,10 +1,8 @@
 // The tests' way into the game: starts it as the host does (scene table, build index, seed, invariant culture)
 // with its own PlayerPrefs folder, and drives it with the host's commands.
 using System;
-using System.Globalization;
 using System.IO;
 using System.Text;
-using System.Threading;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -17,15 +15,17 @@ public static class World
     /// <summary>A fresh start: new empty PlayerPrefs folder, empty world, seeded Random, then build `scene`.</summary>
     public static void Start(int scene = 0, int seed = 1)
     {
-        // The previous test's folder goes; only folders this class made under the temp folder are removed.
-        if (prefsFolder != null && Directory.Exists(prefsFolder))
-        {
-            try { Directory.Delete(prefsFolder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
-        }
+        string previous = prefsFolder;
         prefsFolder = Path.Combine(Path.GetTempPath(), "game_tests_prefs_" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(prefsFolder);
         lastSeed = seed;
         Boot(scene, seed);
+        // The previous test's folder goes once the prefs have moved off it (what they had not yet written lands
+        // there first); only folders this class made under the temp folder are removed.
+        if (previous != null && Directory.Exists(previous))
+        {
+            try { Directory.Delete(previous, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
     }
 
     /// <summary>A restart of the program: the same PlayerPrefs folder, everything else new.</summary>
@@ -41,14 +41,9 @@ public static class World
 
     static void Boot(int scene, int seed)
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
-        CultureInfo.DefaultThreadCurrentUICulture = CultureInfo.InvariantCulture;
-        Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
         EngineHost.Reset();
         EngineHost.PrefsFolder = prefsFolder;
-        UnityEngine.Random.InitState(seed);
-        EngineHost.SceneBuilder = SceneTable.Build;
+        Program.Setup(seed);
         EngineHost.LoadSceneNow(scene);
     }
 
@@ -72,10 +67,8 @@ public static class World
         T inactive = null;
         foreach (GameObject go in EngineHost.AllObjects())
         {
-            if (go == null) continue;
             foreach (T c in go.GetComponents<T>())
             {
-                if (c == null) continue;
                 if (go.activeInHierarchy) return c;
                 if (inactive == null) inactive = c;
             }
