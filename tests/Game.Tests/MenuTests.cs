@@ -10,24 +10,19 @@ public class MenuTests
     static GameManager GM { get { return GameManager.Instance; } }
     static PersistentData Datos { get { return GameManager.Instance.GamePersistentData; } }
 
-    static void NoErrors(string output)
-    {
-        Assert.DoesNotContain("error:", output);
-    }
-
     // The saved career, its shop opened on one section (BotonEquipamiento, BotonLujo, ...).
     static void TiendaAbierta(int monedas, string seccion)
     {
         Career.Create();
         Datos.Coins = monedas;
-        NoErrors(World.Run("click MainMenuManager.Show 4", "seconds 1", "click PanelTienda." + seccion, "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Show 4", "seconds 1", "click PanelTienda." + seccion, "seconds 1"));
     }
 
     // The saved career with the player panel open.
     static PanelEquipamiento PanelJugadorAbierto()
     {
         Career.Create();
-        NoErrors(World.Run("click MainMenuManager.Show 1", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Show 1", "seconds 1"));
         return World.Find<PanelEquipamiento>();
     }
 
@@ -43,16 +38,16 @@ public class MenuTests
         Assert.Equal(TeamsDB.GetTeamName("name", inicio.opcion1.ToString()).ToUpper(), inicio.equipo5.text);
         Assert.Equal("20", inicio.equipo5Sueldo.text);
 
-        NoErrors(World.Run("type PanelInicioJuego.nombre ANA", "click PanelInicioJuego.ButtonOk"));
+        World.NoErrors(World.Run("type PanelInicioJuego.nombre ANA", "click PanelInicioJuego.ButtonOk"));
         Assert.Equal("ANA", Datos.Nombre);
         Assert.True(inicio.inputDorsal.activeInHierarchy);
-        NoErrors(World.Run("type PanelInicioJuego.dorsal 23", "click PanelInicioJuego.ButtonOk"));
+        World.NoErrors(World.Run("type PanelInicioJuego.dorsal 23", "click PanelInicioJuego.ButtonOk"));
         Assert.Equal(3, Datos.DorsalDerecha);
         Assert.Equal(2, Datos.DorsalIzquierda);
         Assert.True(World.Find<CreacionPersonaje>().gameObject.activeInHierarchy);
         Assert.False(inicio.panelBotones.activeInHierarchy);
 
-        NoErrors(World.Run("click CreacionPersonaje.ElegirPiel 2", "click CreacionPersonaje.ElegirPelo 4",
+        World.NoErrors(World.Run("click CreacionPersonaje.ElegirPiel 2", "click CreacionPersonaje.ElegirPelo 4",
             "click CreacionPersonaje.ElegirColor 2", "click CreacionPersonaje.ElegirBotas 1", "click CreacionPersonaje.Aceptar"));
         Assert.Equal("piel3", Datos.Textura);
         Assert.Equal(4, Datos.PeloIndex);
@@ -62,7 +57,7 @@ public class MenuTests
         Assert.Contains("ANA, ", inicio.bienvenida.text);
 
         int clave = inicio.opcion1;
-        NoErrors(World.Run("click PanelInicioJuego.DarleAlEscudo ButtonEspaña", "seconds 1", "click PanelInicioJuego.BotonOK", "seconds 2"));
+        World.NoErrors(World.Run("click PanelInicioJuego.DarleAlEscudo ButtonEspaña", "seconds 1", "click PanelInicioJuego.BotonOK", "seconds 2"));
         Assert.Equal(clave - 33 + 1, Datos.Team);
         Assert.Same(GM.ligaEspanola3, GM.ligaJugador);
         Assert.Equal(clave, GM.ligaJugador[Datos.Team - 1].Key);
@@ -81,7 +76,7 @@ public class MenuTests
         Assert.Contains("ANA", tuto.mensajeEntrenador.text);
         Assert.Contains(club, tuto.mensajeEntrenador.text);
 
-        NoErrors(World.Run("click TutorialInicio.TouchScreen", "click TutorialInicio.TouchScreen", "click TutorialInicio.BotonBola",
+        World.NoErrors(World.Run("click TutorialInicio.TouchScreen", "click TutorialInicio.TouchScreen", "click TutorialInicio.BotonBola",
             "click TutorialInicio.TouchScreen"));
         Assert.False(inicio.gameObject.activeInHierarchy);
         Assert.True(tuto.panelBloqueo.activeInHierarchy);
@@ -97,7 +92,7 @@ public class MenuTests
     {
         World.Start(0);
         World.Run("frames 5", "touch", "frames 15");
-        NoErrors(World.Run("type PanelInicioJuego.nombre", "click PanelInicioJuego.ButtonOk"));
+        World.NoErrors(World.Run("type PanelInicioJuego.nombre", "click PanelInicioJuego.ButtonOk"));
         Assert.Equal("", Datos.Nombre);
 
         string salida = World.Run("type PanelInicioJuego.dorsal", "click PanelInicioJuego.ButtonOk");
@@ -111,7 +106,7 @@ public class MenuTests
         // Saved with Iniciado but no club: the next start offers the new career again instead of failing.
         World.Restart(0);
         salida = World.Run("frames 5", "touch", "frames 15");
-        NoErrors(salida);
+        World.NoErrors(salida);
         Assert.True(World.Find<PanelInicioJuego>().gameObject.activeInHierarchy);
         Assert.True(World.Find<PanelInicioJuego>().panelNombre.activeInHierarchy);
     }
@@ -124,11 +119,11 @@ public class MenuTests
         Component[] paneles = { menu.menuJugador, menu.menuEntrenar, menu.menuEquipo, menu.menuTienda, menu.menuLiga };
         for (int i = 1; i <= 5; i++)
         {
-            NoErrors(World.Run("click MainMenuManager.Show " + i, "seconds 1"));
+            World.NoErrors(World.Run("click MainMenuManager.Show " + i, "seconds 1"));
             Assert.True(paneles[i - 1].gameObject.activeInHierarchy, "panel " + i);
             Assert.True(menu.panelBloqueBotones.activeInHierarchy);
             Assert.Equal(0f, menu.boton1.transform.localScale.x, 3);
-            NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
+            World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
             Assert.False(paneles[i - 1].gameObject.activeInHierarchy, "panel " + i);
             Assert.False(menu.panelBloqueBotones.activeInHierarchy);
             Assert.Equal(1f, menu.boton5.transform.localScale.x, 3);
@@ -173,7 +168,7 @@ public class MenuTests
         Datos.TotalPartidos = 4;
         Datos.TotalGanados = 3;
         Datos.TotalGoals = 2;
-        NoErrors(World.Run("click MainMenuManager.Show 1", "seconds 2"));
+        World.NoErrors(World.Run("click MainMenuManager.Show 1", "seconds 2"));
         PanelJugador jugador = World.Find<PanelJugador>();
         string club = GM.ligaJugador[Datos.Team - 1].Name.ToUpper();
         Assert.Equal("ANA", jugador.nombre.text);
@@ -185,11 +180,11 @@ public class MenuTests
         Assert.Equal(0.75f, jugador.winBar.fillAmount, 1);
         Assert.NotNull(jugador.cuerpo);
 
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click MainMenuManager.Show 3", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click MainMenuManager.Show 3", "seconds 1"));
         // Two clubs ahead on points put the player's club third.
         GM.ligaJugador[Datos.Team % 16].Puntos = 3;
         GM.ligaJugador[(Datos.Team + 1) % 16].Puntos = 1;
-        NoErrors(World.Run("click PanelEquipo.Show"));
+        World.NoErrors(World.Run("click PanelEquipo.Show"));
         PanelEquipo equipo = World.Find<PanelEquipo>();
         Assert.Equal(club, equipo.nombre.text);
         Assert.EndsWith(" 3", equipo.division.text);
@@ -203,7 +198,7 @@ public class MenuTests
         Career.Create();
         Datos.NotificationReward = true;
         GM.SaveData();
-        NoErrors(World.Run("scene 2", "frames 2"));
+        World.NoErrors(World.Run("scene 2", "frames 2"));
         PanelPopUp popUp = World.Find<PanelPopUp>();
         Assert.True(popUp.gameObject.activeInHierarchy);
         Assert.True(popUp.popUps[4].activeSelf);
@@ -211,7 +206,7 @@ public class MenuTests
         Assert.False(Datos.NotificationReward);
         Assert.DoesNotContain("\"NotificationReward\":\"True\"", PlayerPrefs.GetString("GamePersistentData"));
 
-        NoErrors(World.Run("click PanelPopUp.Cerrar", "scene 2", "frames 2"));
+        World.NoErrors(World.Run("click PanelPopUp.Cerrar", "scene 2", "frames 2"));
         Assert.False(World.Find<PanelPopUp>().gameObject.activeInHierarchy);
     }
 
@@ -220,22 +215,22 @@ public class MenuTests
     {
         Career.Create();
         Datos.Stamina = 0;
-        NoErrors(World.Run("click MainMenuManager.Show 2", "seconds 1", "click PanelEntrenar.Entreno 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Show 2", "seconds 1", "click PanelEntrenar.Entreno 1"));
         PanelNoEnergia panel = World.Find<PanelNoEnergia>();
         Assert.True(panel.gameObject.activeInHierarchy);
         Assert.Equal(2, EngineHost.ActiveSceneIndex);
 
-        NoErrors(World.Run("click PanelNoEnergia.ShowVideoEnergia"));
+        World.NoErrors(World.Run("click PanelNoEnergia.ShowVideoEnergia"));
         Assert.Equal(15, Datos.Stamina);
         Assert.False(panel.gameObject.activeInHierarchy);
 
         Datos.Stamina = 0;
         int monedas = Datos.Coins;
-        NoErrors(World.Run("click PanelEntrenar.Entreno 3", "click PanelNoEnergia.ShowVideoDinero"));
+        World.NoErrors(World.Run("click PanelEntrenar.Entreno 3", "click PanelNoEnergia.ShowVideoDinero"));
         Assert.Equal(monedas + 50, Datos.Coins);
         Assert.False(panel.gameObject.activeInHierarchy);
 
-        NoErrors(World.Run("click PanelEntrenar.Entreno 2", "click PanelNoEnergia.IrALaTienda", "seconds 2"));
+        World.NoErrors(World.Run("click PanelEntrenar.Entreno 2", "click PanelNoEnergia.IrALaTienda", "seconds 2"));
         MainMenuManager menu = World.Find<MainMenuManager>();
         Assert.False(menu.menuEntrenar.gameObject.activeInHierarchy);
         Assert.True(menu.menuTienda.gameObject.activeInHierarchy);
@@ -255,7 +250,7 @@ public class MenuTests
         TextWriter consola = Console.Out;
         StringWriter impreso = new StringWriter();
         Console.SetOut(impreso);
-        try { NoErrors(World.Run("click CrossPromoScript.OnClickPlay")); }
+        try { World.NoErrors(World.Run("click CrossPromoScript.OnClickPlay")); }
         finally { Console.SetOut(consola); }
         Assert.Contains("OpenURL: " + promo.gameLinks[promo.gameToShow], impreso.ToString());
         Assert.False(panel.activeSelf);
@@ -263,7 +258,7 @@ public class MenuTests
         World.Run("scene 2", "frames 2");
         promo = World.Find<CrossPromoScript>();
         Assert.False(promo.transform.GetChild(0).gameObject.activeSelf);
-        NoErrors(World.Run("click CrossPromoScript.OnClickQuit"));
+        World.NoErrors(World.Run("click CrossPromoScript.OnClickQuit"));
         Assert.False(promo.gameObject.activeSelf);
     }
 
@@ -277,36 +272,36 @@ public class MenuTests
         Assert.True(tienda.panelEquipamiento.activeInHierarchy);
         Assert.True(tienda.panelBotas.activeInHierarchy);
         Assert.False(tienda.botonBebidas.activeInHierarchy);
-        NoErrors(World.Run("click PanelTienda.BotonPelo"));
+        World.NoErrors(World.Run("click PanelTienda.BotonPelo"));
         Assert.True(tienda.panelPelo.activeInHierarchy);
         Assert.False(tienda.panelBotas.activeInHierarchy);
-        NoErrors(World.Run("click PanelTienda.BotonAccesorios"));
+        World.NoErrors(World.Run("click PanelTienda.BotonAccesorios"));
         Assert.True(tienda.panelAccesorios.activeInHierarchy);
         Assert.False(tienda.panelPelo.activeInHierarchy);
-        NoErrors(World.Run("click PanelTienda.BotonBotas"));
+        World.NoErrors(World.Run("click PanelTienda.BotonBotas"));
         Assert.True(tienda.panelBotas.activeInHierarchy);
 
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
         Assert.True(tienda.gameObject.activeInHierarchy);
         Assert.False(tienda.panelEquipamiento.activeInHierarchy);
         Assert.True(tienda.botonBebidas.activeInHierarchy);
 
-        NoErrors(World.Run("click PanelTienda.BotonBebidas", "seconds 1"));
+        World.NoErrors(World.Run("click PanelTienda.BotonBebidas", "seconds 1"));
         Assert.True(tienda.panelBebidas.activeInHierarchy);
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click PanelTienda.BotonLujo", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click PanelTienda.BotonLujo", "seconds 1"));
         Assert.True(tienda.panelVehiculos.activeInHierarchy);
-        NoErrors(World.Run("click PanelTienda.BotonCasas"));
+        World.NoErrors(World.Run("click PanelTienda.BotonCasas"));
         Assert.True(tienda.panelCasas.activeInHierarchy);
-        NoErrors(World.Run("click PanelTienda.BotonLujoExtremo"));
+        World.NoErrors(World.Run("click PanelTienda.BotonLujoExtremo"));
         Assert.True(tienda.panelLujoExtremo.activeInHierarchy);
         Assert.False(tienda.panelCasas.activeInHierarchy);
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click PanelTienda.BotonDineroReal", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click PanelTienda.BotonDineroReal", "seconds 1"));
         Assert.True(tienda.panelDineroReal.activeInHierarchy);
 
         // Back to the list, out of the shop, then in again from the top bar.
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click MainMenuManager.Atras", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1", "click MainMenuManager.Atras", "seconds 1"));
         Assert.False(tienda.gameObject.activeInHierarchy);
-        NoErrors(World.Run("click TopBar.BotesTienda", "seconds 1"));
+        World.NoErrors(World.Run("click TopBar.BotesTienda", "seconds 1"));
         Assert.True(tienda.gameObject.activeInHierarchy);
         Assert.True(tienda.panelDineroReal.activeInHierarchy);
     }
@@ -316,19 +311,19 @@ public class MenuTests
     {
         TiendaAbierta(1000, "BotonEquipamiento");
         Equipamiento equipo = World.Find<Equipamiento>();
-        NoErrors(World.Run("click Equipamiento.ComprarBota 1"));
+        World.NoErrors(World.Run("click Equipamiento.ComprarBota 1"));
         Assert.Equal(200, Datos.Coins);
         Assert.True(GM.botasCompradas[1].comprado);
         Assert.Equal(3, GM.botasCompradas[1].modPrecision);
         Assert.True(equipo.botonBota[1].transform.FindChild("Image").gameObject.activeSelf);
         Assert.False(equipo.botonBota[0].transform.FindChild("Image").gameObject.activeSelf);
 
-        NoErrors(World.Run("click PanelTienda.BotonPelo", "click Equipamiento.ComprarPelo 0"));
+        World.NoErrors(World.Run("click PanelTienda.BotonPelo", "click Equipamiento.ComprarPelo 0"));
         Assert.Equal(50, Datos.Coins);
         Assert.True(GM.pelosComprados[0].comprado);
         Assert.Equal(1, GM.pelosComprados[0].indice);
 
-        NoErrors(World.Run("click PanelTienda.BotonAccesorios", "click Equipamiento.ComprarAccesorio 0"));
+        World.NoErrors(World.Run("click PanelTienda.BotonAccesorios", "click Equipamiento.ComprarAccesorio 0"));
         Assert.True(equipo.panelNoMoney.activeInHierarchy);
         Assert.Equal(50, Datos.Coins);
         Assert.False(GM.accesoriosComprados[0].comprado);
@@ -347,7 +342,7 @@ public class MenuTests
     public void Luxury_SetsTheSalaryMultiplierAndThePlusFlags()
     {
         TiendaAbierta(100000, "BotonLujo");
-        NoErrors(World.Run("click Lujo.ComprarLujo 9", "click Lujo.ComprarLujo 10", "click Lujo.ComprarLujo 4",
+        World.NoErrors(World.Run("click Lujo.ComprarLujo 9", "click Lujo.ComprarLujo 10", "click Lujo.ComprarLujo 4",
             "click Lujo.ComprarLujo 5", "click Lujo.ComprarLujo 12", "click Lujo.ComprarLujo 14"));
         Assert.Equal(0.75f, Datos.XSueldo, 3);
         Assert.True(Datos.PlusAficion);
@@ -439,7 +434,7 @@ public class MenuTests
     {
         Career.Create();
         World.Find<TutorialTienda>().Show();
-        NoErrors(World.Run("click TutorialTienda.Boton1", "seconds 1", "click TutorialTienda.Boton0", "seconds 1",
+        World.NoErrors(World.Run("click TutorialTienda.Boton1", "seconds 1", "click TutorialTienda.Boton0", "seconds 1",
             "click TutorialTienda.Boton2", "click TutorialTienda.Boton3", "seconds 1", "click TutorialTienda.Boton4", "seconds 1",
             "click TutorialTienda.Boton5", "click TutorialTienda.Boton6", "click TutorialTienda.BotonFinal"));
         Assert.Equal(500 - 300, Datos.Coins);
@@ -455,7 +450,7 @@ public class MenuTests
 
         // A tutorial shown again (quit before its end) does not grant the coins a second time.
         World.Find<TutorialTienda>().Show();
-        NoErrors(World.Run("click TutorialTienda.Boton1", "seconds 1", "click TutorialTienda.Boton0", "seconds 1",
+        World.NoErrors(World.Run("click TutorialTienda.Boton1", "seconds 1", "click TutorialTienda.Boton0", "seconds 1",
             "click TutorialTienda.Boton2"));
         Assert.Equal(200, Datos.Coins);
     }
@@ -531,11 +526,11 @@ public class MenuTests
     public void PriceCheck_EqualCoinsBuyAnOwnedItemIsNotChargedAgainAndOneCoinShortBuysNothing()
     {
         TiendaAbierta(300, "BotonEquipamiento");
-        NoErrors(World.Run("click Equipamiento.ComprarBota 0"));
+        World.NoErrors(World.Run("click Equipamiento.ComprarBota 0"));
         Assert.Equal(0, Datos.Coins);
         Assert.True(GM.botasCompradas[0].comprado);
         Datos.Coins = 799;
-        NoErrors(World.Run("click Equipamiento.ComprarBota 0", "click Equipamiento.ComprarBota 1"));
+        World.NoErrors(World.Run("click Equipamiento.ComprarBota 0", "click Equipamiento.ComprarBota 1"));
         Assert.Equal(799, Datos.Coins);
         Assert.False(GM.botasCompradas[1].comprado);
         Assert.True(World.Find<Equipamiento>().panelNoMoney.activeInHierarchy);
@@ -546,7 +541,7 @@ public class MenuTests
     {
         TiendaAbierta(10000, "BotonLujo");
         // Item 0 takes 0:30 off and item 1 1:00: the interval is 28:30.
-        NoErrors(World.Run("click Lujo.ComprarLujo 0", "click Lujo.ComprarLujo 1"));
+        World.NoErrors(World.Run("click Lujo.ComprarLujo 0", "click Lujo.ComprarLujo 1"));
         Assert.Equal(1, GM.lujoComprados[1].modTiempoMin);
         Datos.Stamina = 14;
         Datos.TiempoCuentaAtras = DateTime.Now;
@@ -559,7 +554,7 @@ public class MenuTests
     {
         TiendaAbierta(0, "BotonBebidas");
         Datos.Jornada = 31;
-        NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
+        World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
         MainMenuManager menu = World.Find<MainMenuManager>();
         Assert.True(menu.menuTienda.gameObject.activeInHierarchy);
         Assert.False(menu.menuTienda.panelBebidas.activeInHierarchy);
@@ -581,7 +576,7 @@ public class MenuTests
         Assert.Equal("80", barra.monedas.text);
 
         // The champion edition, then the season-end panel, which hides the bar; no salary count runs on this path.
-        NoErrors(World.Run("click PanelPeriodico.Continuar", "frames 5", "click PanelPeriodico.Continuar", "frames 5",
+        World.NoErrors(World.Run("click PanelPeriodico.Continuar", "frames 5", "click PanelPeriodico.Continuar", "frames 5",
             "click FinLiga.BotonContinueAPantallaDeAscensosYDespcensos", "frames 5", "click FinLiga.OfertasFinTemporada", "frames 5",
             "click FinLiga.BotonContinuar", "frames 5"));
         Assert.True(barra.gameObject.activeInHierarchy);

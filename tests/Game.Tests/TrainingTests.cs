@@ -11,11 +11,6 @@ public class TrainingTests
     static GameManager GM { get { return GameManager.Instance; } }
     static PersistentData Datos { get { return GameManager.Instance.GamePersistentData; } }
 
-    static void NoErrors(string output)
-    {
-        Assert.DoesNotContain("error:", output);
-    }
-
     static string Texto(string clave)
     {
         return Localization.GetString(GM.GameLanguage, clave).ToUpper();
@@ -24,7 +19,7 @@ public class TrainingTests
     // From the menu of the saved career: open the training panel and choose drill `tipo`.
     static void Elegir(int tipo)
     {
-        NoErrors(World.Run("click MainMenuManager.Show 2", "seconds 1", "click PanelEntrenar.Entreno " + tipo));
+        World.NoErrors(World.Run("click MainMenuManager.Show 2", "seconds 1", "click PanelEntrenar.Entreno " + tipo));
     }
 
     // Frames until the training scene has loaded and started.
@@ -51,7 +46,7 @@ public class TrainingTests
     static void Chute(float grados, float largo = 800f)
     {
         float a = grados * Mathf.Deg2Rad;
-        NoErrors(World.Run(string.Format(CultureInfo.InvariantCulture, "swipe 540 400 {0} {1}",
+        World.NoErrors(World.Run(string.Format(CultureInfo.InvariantCulture, "swipe 540 400 {0} {1}",
             540f + largo * Mathf.Sin(a), 400f + largo * Mathf.Cos(a)), "seconds 2.5"));
     }
 
@@ -65,7 +60,7 @@ public class TrainingTests
     static void Correr(EntrenosManager em)
     {
         for (int i = 0; i < 600 && !em.fin.gameObject.activeInHierarchy; i++)
-            NoErrors(World.Run("click EntrenosManager.TapRun", "frames 2"));
+            World.NoErrors(World.Run("click EntrenosManager.TapRun", "frames 2"));
         Assert.True(em.fin.gameObject.activeInHierarchy);
     }
 
@@ -102,7 +97,7 @@ public class TrainingTests
         for (int tipo = 1; tipo <= 3; tipo++)
         {
             Elegir(tipo);
-            NoErrors(World.Run("scene 2", "frames 5"));
+            World.NoErrors(World.Run("scene 2", "frames 5"));
         }
         Assert.Equal(3, GM.limiteEntreno);
         Assert.Equal(12, Datos.Stamina);
@@ -114,13 +109,13 @@ public class TrainingTests
         Assert.False(panel.panelNoEnergia.gameObject.activeInHierarchy);
         Assert.Equal(12, Datos.Stamina);
         Assert.False(GM.entrPotencia);
-        NoErrors(World.Run("click PanelEntrenar.CloseNoMasEntrenos"));
+        World.NoErrors(World.Run("click PanelEntrenar.CloseNoMasEntrenos"));
         Assert.False(panel.panelNoMas.activeInHierarchy);
 
         // Without energy: the no-energy panel, no session, no drill, no scene change.
         GM.limiteEntreno = 0;
         Datos.Stamina = 0;
-        NoErrors(World.Run("click PanelEntrenar.Entreno 2", "seconds 8"));
+        World.NoErrors(World.Run("click PanelEntrenar.Entreno 2", "seconds 8"));
         Assert.True(panel.panelNoEnergia.gameObject.activeInHierarchy);
         Assert.Equal(0, GM.limiteEntreno);
         Assert.False(GM.entrPrecision);
@@ -132,7 +127,7 @@ public class TrainingTests
     {
         // Precision 100 takes the aim error away, so each swipe goes where it points.
         EntrenosManager em = Entrenamiento(1, () => Datos.Precision = 100);
-        NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
+        World.NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
         Assert.False(em.panelStart.activeInHierarchy);
         Assert.Equal(0, World.Find<GoalKeeperLevel>().level);   // a third-division club
 
@@ -161,7 +156,7 @@ public class TrainingTests
         Assert.Equal(Texto("Entrenos.Titulo2"), em.title.text);
         Assert.False(em.portero.gameObject.activeInHierarchy);
         Assert.Equal(new Vector3(-12f, 0.11f, 4f), em.pelota.transform.position);
-        NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
+        World.NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
 
         for (int i = 1; i <= 4; i++)
         {
@@ -185,7 +180,7 @@ public class TrainingTests
         Assert.False(em.portero.gameObject.activeInHierarchy);
         Assert.Equal("00.00", em.reloj.text);
 
-        NoErrors(World.Run("click EntrenosManager.Empezar"));
+        World.NoErrors(World.Run("click EntrenosManager.Empezar"));
         Assert.Equal("3", em.cuentaAtras.text);
         World.Run("seconds 1");
         Assert.Equal("2", em.cuentaAtras.text);
@@ -218,7 +213,7 @@ public class TrainingTests
     public void EndOfSession_TheRaisedStatIsShownSavedAndInThePlayerPanel()
     {
         EntrenosManager em = Entrenamiento(3);
-        NoErrors(World.Run("click EntrenosManager.Empezar", "seconds 3"));
+        World.NoErrors(World.Run("click EntrenosManager.Empezar", "seconds 3"));
         Correr(em);
         int ganancia = Datos.Resistencia - 30;
         Assert.InRange(ganancia, 1, 5);
@@ -228,11 +223,11 @@ public class TrainingTests
         Assert.Equal(Texto("Player.Stats.Resistencia") + " " + Datos.Resistencia, fin.estadistica.text);
         Assert.Equal("+" + ganancia, fin.mejora.text);
 
-        NoErrors(World.Run("click EntrenosManager.BotonFin"));
+        World.NoErrors(World.Run("click EntrenosManager.BotonFin"));
         for (int i = 0; i < 900 && EngineHost.ActiveSceneIndex != 2; i++)
             EngineHost.Frame();
         Assert.Equal(2, EngineHost.ActiveSceneIndex);
-        NoErrors(World.Run("frames 5", "click MainMenuManager.Show 1", "seconds 2"));
+        World.NoErrors(World.Run("frames 5", "click MainMenuManager.Show 1", "seconds 2"));
         Assert.Equal((30 + ganancia).ToString(), World.Find<PanelJugador>().numRes.text);
         Assert.False(GM.entrResistencia);
 
@@ -249,13 +244,13 @@ public class TrainingTests
         EntrenosManager em = Entrenamiento(1);
         Assert.Equal(60f, em.pelota.fuerza);
         Assert.Equal(7f, em.pelota.rangoPrecision);
-        NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
+        World.NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
         Rigidbody balon = em.pelota.GetComponent<Rigidbody>();
         float primero = float.NaN;
         bool distintos = false;
         for (int i = 0; i < 5; i++)
         {
-            NoErrors(World.Run("swipe 540 400 740 1200"));   // 14 degrees
+            World.NoErrors(World.Run("swipe 540 400 740 1200"));   // 14 degrees
             Vector3 v = balon.velocity;
             float angulo = Mathf.Atan2(v.x, v.z) * Mathf.Rad2Deg;
             Assert.InRange(angulo, 14.04f - 7.01f, 14.04f + 7.01f);
@@ -269,7 +264,7 @@ public class TrainingTests
         Datos.Potencia = 100;
         Datos.Precision = 1;
         GM.ligaJugador[Datos.Team - 1].Division = 1;
-        NoErrors(World.Run("scene 5", "frames 2", "click EntrenosManager.Empezar"));
+        World.NoErrors(World.Run("scene 5", "frames 2", "click EntrenosManager.Empezar"));
         em = World.Find<EntrenosManager>();
         Assert.Equal(130f, em.pelota.fuerza);
         Assert.Equal(10f, em.pelota.rangoPrecision);
@@ -284,7 +279,7 @@ public class TrainingTests
 
         // Power: 2 goals give 2, once however often the panel is shown.
         GM.entrPotencia = true;
-        NoErrors(World.Run("scene 5", "frames 2"));
+        World.NoErrors(World.Run("scene 5", "frames 2"));
         World.Find<EntrenosManager>().goles = 2;
         fin = World.Find<PanelFinEntrenamiento>();
         fin.Show();
@@ -296,7 +291,7 @@ public class TrainingTests
         // Precision: 3 passes give 3, but never above 100.
         Datos.Precision = 98;
         GM.entrPrecision = true;
-        NoErrors(World.Run("scene 5", "frames 2"));
+        World.NoErrors(World.Run("scene 5", "frames 2"));
         World.Find<EntrenosManager>().pases = 3;
         fin = World.Find<PanelFinEntrenamiento>();
         fin.Show();
@@ -310,7 +305,7 @@ public class TrainingTests
         int[] esperado = { 35, 39, 41, 41 };
         for (int i = 0; i < tiempos.Length; i++)
         {
-            NoErrors(World.Run("scene 5", "frames 2"));
+            World.NoErrors(World.Run("scene 5", "frames 2"));
             World.Find<EntrenosManager>().tiempo = tiempos[i];
             World.Find<PanelFinEntrenamiento>().Show();
             Assert.Equal(esperado[i], Datos.Resistencia);

@@ -62,6 +62,12 @@ public static class World
     }
 
     /// <summary>The first live component of T, one on an active object first.</summary>
+    /// <summary>Fails when a command's output reports an error (the host's or a script's exception).</summary>
+    public static void NoErrors(string output)
+    {
+        Xunit.Assert.DoesNotContain("error:", output);
+    }
+
     public static T Find<T>() where T : Component
     {
         T inactive = null;
