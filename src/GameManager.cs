@@ -129,6 +129,12 @@ public class GameManager : Singleton<GameManager>
 		SaveLigas();
 	}
 
+	/// <summary>What the scripts changed and left for a later save (the equipment, a new contract) is saved when the game closes.</summary>
+	void OnApplicationQuit()
+	{
+		SaveData();
+	}
+
 	/// <summary>Saves the 15 tables (one value) and which of them is the player's.</summary>
 	public void SaveLigas()
 	{

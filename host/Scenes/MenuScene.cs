@@ -15,8 +15,9 @@ public static class MenuScene
 
         GameObject canvas = SceneKit.Obj("Canvas");
         GameObject prefabs = SceneKit.Obj("Prefabs", null, false);
-        // The avatar body: UpdateValues and UpdateOnlyFoto find its clone as "futbolista_rigged(Clone)".
-        GameObject cuerpo = SceneKit.Obj("futbolista_rigged", prefabs);
+        // The avatar body, an asset that outlives the scene as the saved career's Cuerpo does (the save reloads it
+        // by name): UpdateValues and UpdateOnlyFoto find its clone as "futbolista_rigged(Clone)".
+        GameObject cuerpo = Resources.Load<GameObject>("futbolista_rigged");
         GameObject plataforma = SceneKit.Obj("plataforma", prefabs);
 
         // Main menu.

@@ -57,7 +57,7 @@ public static class SeasonPanels
         // Order used by MeterBanderas: Alemania, Francia, Inglaterra, España, Italia.
         previo.banderas = SceneKit.Sprites("Banderas/", "Alemania", "Francia", "Inglaterra", "España", "Italia");
         previo.rival = new GameObject[] { SceneKit.Obj("rival", previoGo, false) };
-        previo.cuerpoPrefab = SceneKit.Obj("futbolista_rigged", previoGo, false);
+        previo.cuerpoPrefab = Resources.Load<GameObject>("futbolista_rigged");
 
         // Event before a match (MainMenuManager.panelEventos).
         GameObject eventosGo = SceneKit.Obj("EventosJuego", canvas, false);

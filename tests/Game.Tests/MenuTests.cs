@@ -2,6 +2,7 @@
 // shop jobs (sections, buying, luxury, equipment, hair colour, shop tutorial), then the rules they rest on.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -85,6 +86,11 @@ public class MenuTests
         Assert.Contains("ligaJugador = ligaEspanola3", prefs);
         Assert.Contains("\"Nombre\":\"ANA\"", prefs);
         Assert.Contains("\"Iniciado\":\"True\"", prefs);
+
+        // The avatar (body, head, hair) is built again after a scene change, and the saved body survives it.
+        World.Run("scene 2", "frames 10");
+        Assert.Equal(3, World.Find<MainMenuManager>().posJugadorFoto.GetComponentsInChildren<Renderer>().Count(r => r.gameObject.activeInHierarchy));
+        Assert.Contains("\"Cuerpo\":\"futbolista_rigged\"", World.Run("prefs"));
     }
 
     [Fact]
@@ -397,6 +403,16 @@ public class MenuTests
         Assert.Equal(4, Datos.PeloIndex);
         Assert.Equal(35, Datos.Potencia);
         Assert.Equal("pelazo", World.Find<PanelJugador>().pelo.name);
+
+        // Quitting right after equipping keeps the equipment: the game saves when it closes.
+        World.Run("click PanelEquipamiento.Close", "quit");
+        World.Restart(0);
+        World.Run("frames 5", "touch", "frames 15");
+        Assert.Equal(35, Datos.Potencia);
+        Assert.Equal(32, Datos.Precision);
+        Assert.Equal("bota3", Datos.Botas);
+        Assert.Equal(4, Datos.PeloIndex);
+        Assert.True(GM.accesoriosComprados[1].equipado);
     }
 
     [Fact]
