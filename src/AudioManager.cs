@@ -1,10 +1,8 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Music and sound effects, kept across scenes (object "Audio manager"). There is no sound device
-/// here, so what would be heard is recorded: the current music clip and its volume, and every
-/// effect played, by clip name.
+/// here: an effect is not played, and the music is recorded as the clip now playing.
 /// </summary>
 public class AudioManager : Singleton<AudioManager>
 {
@@ -15,16 +13,12 @@ public class AudioManager : Singleton<AudioManager>
 	public float MusicVolume = 1f;
 	public bool EffectSoundMuted;
 
-	// The music now playing (null when stopped), the seconds of its fade-in, and the effects played.
+	// The music now playing (null when stopped).
 	public AudioClip musicaActual;
-	public float fundidoMusica;
-	public List<string> efectosReproducidos = new List<string>();
 
+	/// <summary>Nothing to play an effect on (no sound device).</summary>
 	public void PlaySoundEffect(AudioClip clip)
 	{
-		if (clip == null || EffectSoundMuted)
-			return;
-		efectosReproducidos.Add(clip.name);
 	}
 
 	/// <summary>Switches the music at once.</summary>
@@ -33,11 +27,10 @@ public class AudioManager : Singleton<AudioManager>
 		PlayMusic(clip, 0f);
 	}
 
-	/// <summary>Switches the music, fading the new clip in over "fundido" seconds; a null clip is silence.</summary>
+	/// <summary>Switches the music (the fade-in over "fundido" seconds is not heard here); a null clip is silence.</summary>
 	public void PlayMusic(AudioClip clip, float fundido)
 	{
 		musicaActual = clip;
-		fundidoMusica = fundido;
 	}
 
 	public void StopMusic()

@@ -2,8 +2,7 @@ using System;
 
 /// <summary>
 /// One club of a league table (an element of GameManager.ligaJugador and of the 15 liga arrays).
-/// Key is the club's number in TeamsDB (1..240); Division is the division it plays in, also
-/// read as division.
+/// Key is the club's number in TeamsDB (1..240); Division is the division it plays in.
 /// </summary>
 [Serializable]
 public class Equipo
@@ -21,10 +20,4 @@ public class Equipo
 	public int PartidosGanados;
 	public int PartidosEmpatados;
 	public int PartidosPerdidos;
-
-	public int division
-	{
-		get { return Division; }
-		set { Division = value; }
-	}
 }

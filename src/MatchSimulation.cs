@@ -1752,9 +1752,7 @@ IEnumerator AnimacionContinuaX2(){
 	}
 	
 	public void LlamarFin(float time){
-		// Ignored once a goal or pass has resolved the play, so a late call cannot stop its
-		// sequence. Otherwise this also stops the running minute loop; Fallar restarts it.
-		if(goal || pase) return;
+		// This also stops the running minute loop; Fallar restarts it.
 		StopAllCoroutines();
 		StartCoroutine(TiempoHastaFail(time));
 	}

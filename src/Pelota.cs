@@ -216,12 +216,12 @@ public class Pelota : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The receiver has the ball. Near the goal he shoots at once (PaseAsis: a goal makes it an
-	/// assist); elsewhere the pass is simply completed.
+	/// The receiver has the ball, kinematic (no collision with defenders' legs). Near the goal he
+	/// shoots at once (PaseAsis: a goal makes it an assist); elsewhere the pass is simply completed.
 	/// </summary>
 	void Recibir()
 	{
-		rb.velocity = Vector3.zero;
+		PelotaKinematic();
 		Vector3 pos = receptor.transform.position;
 		pos.y = radio;
 		transform.position = pos;

@@ -49,31 +49,24 @@ namespace UnityEngine
         public Material material { get { return materials[0]; } }
         internal override void AfterCopy() { if (mats != null) { mats = (Material[])mats.Clone(); own = false; } }
     }
-    public class MeshRenderer : Renderer { }
 
-    /// <summary>Records the triggers, bools, floats and state the scripts set.</summary>
+    /// <summary>Records the triggers the scripts set; bools, floats and states only move the art.</summary>
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         readonly HashSet<string> triggers = new HashSet<string>();
         public float speed = 1f;
-        public string state = "";
         public void SetTrigger(string name) { triggers.Add(name); }
         public void ResetTrigger(string name) { triggers.Remove(name); }
         public bool GetTrigger(string name) { return triggers.Contains(name); }
-        public void SetBool(string name, bool v) { bools[name] = v; }
-        public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) && v; }
-        public void SetFloat(string name, float v) { floats[name] = v; }
-        public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
-        public void Play(string stateName) { state = stateName; }
+        public void SetBool(string name, bool v) { }
+        public void SetFloat(string name, float v) { }
+        public void Play(string stateName) { }
     }
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Stop() { }
     }
     public class Cloth : Component
     {

@@ -87,7 +87,7 @@ namespace UnityEngine
         }
 
         static readonly Dictionary<Type, Type> concrete = new Dictionary<Type, Type> {
-            { typeof(Renderer), typeof(MeshRenderer) }, { typeof(Collider), typeof(BoxCollider) },
+            { typeof(Collider), typeof(BoxCollider) },
             { typeof(UI.Graphic), typeof(UI.Image) } };
 
         /// <summary>A blank engine component standing in for the art's, added on first lookup and kept
@@ -148,9 +148,9 @@ namespace UnityEngine
         }
 
         /// <summary>Between BeginBuild and EndBuild, AddComponent and SetActive do not run Awake/OnEnable yet.</summary>
-        public static void BeginBuild() { building = true; }
+        static void BeginBuild() { building = true; }
         /// <summary>Runs Awake of every active component created in the batch, then their OnEnable, in creation order.</summary>
-        public static void EndBuild()
+        static void EndBuild()
         {
             building = false;
             var list = batch; batch = new List<Component>();
@@ -187,8 +187,8 @@ namespace UnityEngine
 
         // ---------------------------------------------------------------- coroutines
         // StartCoroutine runs to the first yield; `null` resumes next frame after Update, WaitForSeconds on scaled
-        // time, WaitForSecondsRealtime on real time, WaitForFixedUpdate after the next fixed step, WaitForEndOfFrame
-        // at the end of the frame, a nested IEnumerator/Coroutine when that one ends. A stopped one ends at its next yield.
+        // time, WaitForEndOfFrame at the end of the frame, a nested IEnumerator/Coroutine when that one ends. A stopped
+        // one ends at its next yield.
         internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator e)
         {
             if (e == null) return null;
@@ -225,8 +225,6 @@ namespace UnityEngine
             object y = c.routine.Current;
             c.frame = frameCount; c.inner = null; c.load = null; c.kind = 0;
             if (y is WaitForSeconds ws) { c.kind = 1; c.until = Time.timeD + ws.seconds; }
-            else if (y is WaitForSecondsRealtime wr) { c.kind = 2; c.until = Time.realtimeD + wr.seconds; }
-            else if (y is WaitForFixedUpdate) c.kind = 3;
             else if (y is WaitForEndOfFrame) c.kind = 4;
             else if (y is Coroutine co) { if (!co.done) { c.kind = 5; c.inner = co; } }
             else if (y is AsyncOperation op) { if (!op.isDone) { c.kind = 6; c.load = op; } }
@@ -241,9 +239,9 @@ namespace UnityEngine
             foreach (var c in routines.ToArray())
             {
                 if (c.done) continue;
-                if (phase == 3 || phase == 4) { if (c.kind == phase) Step(c); continue; }
+                if (phase == 4) { if (c.kind == phase) Step(c); continue; }
                 if (c.frame >= frameCount) continue;
-                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 2 && Time.realtimeD + 1e-6 >= c.until) || (c.kind == 6 && c.load.isDone)) Step(c);
+                if (c.kind == 0 || (c.kind == 1 && Time.timeD + 1e-6 >= c.until) || (c.kind == 6 && c.load.isDone)) Step(c);
             }
         }
 
@@ -272,7 +270,7 @@ namespace UnityEngine
                 }
         }
 
-        /// <summary>One frame of 1/30 s: Start, fixed steps (FixedUpdate, physics, WaitForFixedUpdate), Update,
+        /// <summary>One frame of 1/30 s: Start, fixed steps (FixedUpdate, physics), Update,
         /// coroutines, LateUpdate, end-of-frame coroutines, destroys, then a pending scene switch or async load;
         /// last, the PlayerPrefs file is written if they changed.</summary>
         public static void Frame()
@@ -287,7 +285,6 @@ namespace UnityEngine
                 inFixed = true;
                 All("FixedUpdate");
                 Physics.Step(Time.fixedDeltaTime);
-                Resume(3);
                 inFixed = false;
             }
             RunStarts();

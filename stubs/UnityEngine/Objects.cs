@@ -78,8 +78,6 @@ namespace UnityEngine
         internal List<Coroutine> routines = new List<Coroutine>();
         /// <summary>Runs the routine now up to its first yield; the engine resumes it (see EngineHost.Frame).</summary>
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartRoutine(this, routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null && routine.owner == this) EngineHost.StopRoutine(routine); }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in routines.ToArray()) if (c.routine == routine) EngineHost.StopRoutine(c); }
         /// <summary>Stops this component's coroutines only (one running now ends at its next yield).</summary>
         public void StopAllCoroutines() { foreach (var c in routines.ToArray()) EngineHost.StopRoutine(c); }
     }
@@ -174,7 +172,6 @@ namespace UnityEngine
             if (was != now) { if (now) EngineHost.Activated(gameObject); else EngineHost.Deactivated(gameObject); }
         }
         public Transform root { get { var t = this; while (t.parentT != null) t = t.parentT; return t; } }
-        public int childCount { get { return kids.Count; } }
         /// <summary>Child by index; an index past the last child adds blank children (stands in for the art's hierarchy).</summary>
         public Transform GetChild(int i)
         {
@@ -243,7 +240,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal bool done;
-        internal int kind;            // what it waits for: 0 next frame, 1 scaled time, 2 real time, 3 fixed step, 4 end of frame, 5 other coroutine, 6 async load
+        internal int kind;            // what it waits for: 0 next frame, 1 scaled time, 4 end of frame, 5 other coroutine, 6 async load
         internal double until;
         internal int frame;
         internal Coroutine inner;
@@ -252,8 +249,6 @@ namespace UnityEngine
     /// <summary>Scaled game time.</summary>
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
     /// <summary>Real (unscaled) time.</summary>
-    public sealed class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float time) { seconds = time; } }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
     /// <summary>Resumes at the end of the same frame.</summary>
     public sealed class WaitForEndOfFrame : YieldInstruction { }
 }

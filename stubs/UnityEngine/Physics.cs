@@ -1,7 +1,7 @@
 // Stand-in for the game engine (Unity 5): a tiny physics, no physics engine. Rigidbodies move by their velocity
 // (and gravity) each fixed step unless kinematic; colliders are axis-aligned boxes in world space (position plus
 // scaled centre and size; rotation ignored); overlaps of a collider that has a Rigidbody with any other collider
-// send OnTrigger*/OnCollision* messages to both objects' components.
+// send OnTrigger*/OnCollision* messages to both objects' components (OnCollision* needs a non-kinematic body).
 using System;
 using System.Collections.Generic;
 
@@ -102,7 +102,7 @@ namespace UnityEngine
                     if (a == b || rb == ra || (rb != null && b.id < a.id)) continue;   // a pair of two bodies is seen from the first
                     long key = Math.Min(a.id, b.id) * 1000000007L + Math.Max(a.id, b.id);
                     Vector3 normal;
-                    if (Overlap(a, b, out normal)) now[key] = Tuple.Create(a, b, normal);
+                    if (Overlap(a, b, out normal) && (a.isTrigger || b.isTrigger || !ra.isKinematic || (rb != null && !rb.isKinematic))) now[key] = Tuple.Create(a, b, normal);
                 }
             }
             var before = touching;

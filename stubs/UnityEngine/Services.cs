@@ -8,16 +8,15 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double frameTime, fixedTimeD, realtimeD;
+        internal static double frameTime, fixedTimeD;
         static float frameDelta;
         internal static double timeD { get { return EngineHost.inFixed ? fixedTimeD : frameTime; } }
         internal static void Advance()
         {
             frameDelta = 1f / 30f * timeScale;
             frameTime += 1.0 / 30.0 * timeScale;
-            realtimeD += 1.0 / 30.0;
         }
-        internal static void Clear() { frameTime = fixedTimeD = realtimeD = 0; frameDelta = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
+        internal static void Clear() { frameTime = fixedTimeD = 0; frameDelta = 0; timeScale = 1; fixedDeltaTime = 0.02f; }
         /// <summary>Game time at the start of this frame (the fixed step's time inside FixedUpdate).</summary>
         public static float time { get { return (float)timeD; } }
         /// <summary>1/30 s scaled by timeScale; the fixed step inside FixedUpdate.</summary>
@@ -30,7 +29,6 @@ namespace UnityEngine
     public struct Touch
     {
         public Vector2 position { get; internal set; }
-        public Vector2 deltaPosition { get; internal set; }
         public TouchPhase phase { get; internal set; }
     }
 
@@ -54,12 +52,8 @@ namespace UnityEngine
         {
             if (index != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
             TouchPhase ph = down && !prevDown ? TouchPhase.Began : !down ? TouchPhase.Ended : pos.x != prevPos.x || pos.y != prevPos.y ? TouchPhase.Moved : TouchPhase.Stationary;
-            return new Touch { position = pos, deltaPosition = ph == TouchPhase.Began ? new Vector2(0, 0) : pos - prevPos, phase = ph };
+            return new Touch { position = pos, phase = ph };
         }
-        public static Vector3 mousePosition { get { return pos; } }
-        public static bool GetMouseButton(int button) { return button == 0 && down; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && down && !prevDown; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && !down && prevDown; }
     }
 
     public static class Screen

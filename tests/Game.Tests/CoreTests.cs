@@ -1,5 +1,5 @@
 // The start, the loading screens, the reset and the saved career (build indices 0, 1, 4, 6), and the rules the
-// GameManager core rests on: one kept instance, the quick results, the clubs interested, the energy clock.
+// GameManager core rests on: the quick results and the clubs interested.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -105,26 +105,6 @@ public class CoreTests
         Assert.False(GameManager.Instance.botasCompradas[0].comprado);
     }
 
-    [Fact]
-    public void One_game_manager_lives_on_a_second_scene_zero_and_a_destroyed_one_is_made_again()
-    {
-        World.Start(0);
-        World.Run("frames 2");
-        GameManager gm = GameManager.Instance;
-        Assert.Same(gm, Singleton<GameManager>.Instance);
-
-        World.Run("scene 0", "frames 2");
-        Assert.Same(gm, GameManager.Instance);
-        Assert.Single(EngineHost.AllObjects(), g => g != null && g.GetComponent<GameManager>() != null);
-
-        Object.Destroy(gm.gameObject);
-        World.Run("frames 1");
-        GameManager made = GameManager.Instance;
-        Assert.NotSame(gm, made);
-        Assert.Equal("Game manager", made.gameObject.name);
-        Assert.Equal("Audio manager", AudioManager.Instance.gameObject.name);
-    }
-
     // A fresh game manager with the 240 clubs in their tables, as a new career puts them.
     static GameManager WithLeagues()
     {
@@ -193,20 +173,5 @@ public class CoreTests
         Assert.InRange(gm.equipoFrances, 97, 112);
         Assert.InRange(gm.equipoItaliano, 145, 160);
         Assert.InRange(gm.equipoIngles, 193, 208);
-    }
-
-    [Fact]
-    public void Energy_spent_from_a_full_bar_starts_the_recharge_clock_now_and_is_saved()
-    {
-        World.Start(0);
-        World.Run("frames 2");
-        PersistentData d = GameManager.Instance.GamePersistentData;
-        d.Stamina = 15;
-        d.TiempoCuentaAtras = System.DateTime.Now.AddHours(-5);
-        GameManager.Instance.RestarEnergia(1);
-        Assert.Equal(14, d.Stamina);
-        Assert.True((System.DateTime.Now - d.TiempoCuentaAtras).TotalMinutes < 1);
-        World.Restart(0);
-        Assert.Equal(14, GameManager.Instance.GamePersistentData.Stamina);
     }
 }

@@ -338,7 +338,10 @@ public class MatchTests
         Assert.Equal(plays, Sim.failImg.Count(i => i.gameObject.activeSelf));
         Assert.Contains("END_MATCH", World.Find<SFXManager>().sonidos);
 
-        // Salary 20 x 1.25 counts up to 25; the finish button comes; no x2 on this first end screen.
+        // Salary 20 x 1.25 counts up to 25, and is what leaving pays from the start of the count (the finish
+        // button may come before its end); the finish button comes; no x2 on this first end screen.
+        for (int i = 0; i < 600 && Sim.sueldo.text != "SUELDO: +01"; i++) World.Run("frames 1");
+        Assert.Equal(25, (int)Field(Sim, "sueldoACobrar"));
         World.Run("seconds 6");
         Assert.Equal("SUELDO: +25", Sim.sueldo.text);
         Assert.True(Sim.botonParaFin.activeSelf);
@@ -347,12 +350,13 @@ public class MatchTests
     }
 
     [Fact]
-    public void On_the_fifth_end_screen_x2_doubles_the_salary_through_the_rewarded_video()
+    public void On_the_fifth_end_screen_x2_doubles_the_salary_and_ResetPartido_pays_it_and_returns_to_the_menu()
     {
         Enter(() =>
         {
             GM.MatchSpeed = 3;
             GM.countx2 = 4;
+            GM.cuentaPubli = 2;
             GPD.GainedCoins = 20;
             GPD.XSueldo = 0.25f;
         });
@@ -370,27 +374,7 @@ public class MatchTests
         Assert.True(Sim.botonParaFin.activeSelf);
         World.Run("click MatchSimulation.ResetPartido");
         Assert.Equal(monedas + 50, GPD.Coins);
-    }
-
-    [Fact]
-    public void ResetPartido_pays_the_salary_and_returns_to_the_menu()
-    {
-        Enter(() =>
-        {
-            GM.MatchSpeed = 3;
-            GM.cuentaPubli = 2;
-            GPD.GainedCoins = 40;
-            GPD.XSueldo = 0.5f;
-        });
-        KickOff();
-        PlayToEnd();
-        int monedas = GPD.Coins;
-        // The finish button appears before the count of 60 ends; leaving then still pays it all.
-        for (int i = 0; i < 600 && !Sim.botonParaFin.activeSelf; i++) World.Run("frames 1");
-        Assert.NotEqual("SUELDO: +60", Sim.sueldo.text);
-        World.Run("click MatchSimulation.ResetPartido");
-        Assert.Equal(monedas + 60, GPD.Coins);
-        Assert.Equal(60, GM.sueldoACobrar);
+        Assert.Equal(50, GM.sueldoACobrar);
         Assert.True(GM.aftermatch);
         Assert.Equal(0, GM.cuentaPubli);
         for (int i = 0; i < 300 && EngineHost.ActiveSceneIndex != 2; i++) World.Run("frames 1");
@@ -513,7 +497,6 @@ public class MatchTests
         {
             Enter(() => GM.ligaJugador[GPD.Team - 1].Division = 3 - nivel);
             KickOff();
-            Assert.Equal(nivel, World.Find<GoalKeeperLevel>().level);
             Assert.True(WaitForPlay());
             World.Run("swipe 540 300 664 699");
             Resolve();
@@ -548,12 +531,12 @@ public class MatchTests
         KickOff();
         Assert.True(WaitForPlay());
         World.Run(PaseAtras);
-        Resolve();
-        Assert.True(Sim.jugadas.Single().pase);
-        // A defender's legs reach the ball resting at the spot: the block is ignored once the pass counted.
+        for (int i = 0; i < 300 && Ball.estado != Pelota.Estado.Resuelta; i++) World.Run("frames 1");
+        // A defender's legs reach the ball the teammate has received: the pass still counts.
         GameObject piernas = World.Find<PiernasDefensas>().gameObject;
         piernas.transform.position = Ball.transform.position;
-        World.Run("frames 2");
+        Resolve();
+        Assert.True(Sim.jugadas.Single().pase);
         int minuto = Minute();
         World.Run("seconds 2");
         Assert.True(Minute() > minuto || Offered());

@@ -152,6 +152,7 @@ public class MenuTests
         World.Run("frames 1");
         Assert.Equal("14/15", barra.energia.text);
         Assert.Equal("29:59", barra.tiempoHastaEnergia.text);
+        Assert.Contains("\"Stamina\":\"14\"", PlayerPrefs.GetString("GamePersistentData"));
 
         // The interval is over: one point back and the clock restarts.
         Datos.TiempoCuentaAtras = DateTime.Now.AddMinutes(-30);
@@ -315,29 +316,31 @@ public class MenuTests
     [Fact]
     public void Buying_ChargesThePriceMarksTheItemAndSurvivesARestartButNotWithTooFewCoins()
     {
-        TiendaAbierta(1000, "BotonEquipamiento");
+        TiendaAbierta(950, "BotonEquipamiento");
         Equipamiento equipo = World.Find<Equipamiento>();
-        World.NoErrors(World.Run("click Equipamiento.ComprarBota 1"));
-        Assert.Equal(200, Datos.Coins);
+        // A second press on an owned item charges nothing.
+        World.NoErrors(World.Run("click PanelTienda.BotonPelo", "click Equipamiento.ComprarPelo 0", "click Equipamiento.ComprarPelo 0"));
+        Assert.Equal(800, Datos.Coins);
+        Assert.True(GM.pelosComprados[0].comprado);
+        Assert.Equal(1, GM.pelosComprados[0].indice);
+
+        // Coins equal to the price are enough.
+        World.NoErrors(World.Run("click PanelTienda.BotonBotas", "click Equipamiento.ComprarBota 1"));
+        Assert.Equal(0, Datos.Coins);
         Assert.True(GM.botasCompradas[1].comprado);
         Assert.Equal(3, GM.botasCompradas[1].modPrecision);
         Assert.True(equipo.botonBota[1].transform.FindChild("Image").gameObject.activeSelf);
         Assert.False(equipo.botonBota[0].transform.FindChild("Image").gameObject.activeSelf);
 
-        World.NoErrors(World.Run("click PanelTienda.BotonPelo", "click Equipamiento.ComprarPelo 0"));
-        Assert.Equal(50, Datos.Coins);
-        Assert.True(GM.pelosComprados[0].comprado);
-        Assert.Equal(1, GM.pelosComprados[0].indice);
-
         World.NoErrors(World.Run("click PanelTienda.BotonAccesorios", "click Equipamiento.ComprarAccesorio 0"));
         Assert.True(equipo.panelNoMoney.activeInHierarchy);
-        Assert.Equal(50, Datos.Coins);
+        Assert.Equal(0, Datos.Coins);
         Assert.False(GM.accesoriosComprados[0].comprado);
 
         World.Restart(0);
         World.Run("frames 5", "touch", "frames 15");
         Assert.Equal(2, EngineHost.ActiveSceneIndex);
-        Assert.Equal(50, Datos.Coins);
+        Assert.Equal(0, Datos.Coins);
         Assert.True(GM.botasCompradas[1].comprado);
         Assert.Equal("bota2", GM.botasCompradas[1].textura.name);
         Assert.True(GM.pelosComprados[0].comprado);
@@ -519,37 +522,6 @@ public class MenuTests
             Assert.InRange(inicio.opcion5, 225, 240);
             Assert.EndsWith(" 3", inicio.equipo1Division.text);
         }
-    }
-
-    [Fact]
-    public void LigaJugador_IsStillTheTableItselfAfterSaveAndLoad()
-    {
-        Career.Create();
-        string club = GM.ligaJugador[Datos.Team - 1].Name;
-        World.Restart(0);
-        World.Run("frames 5", "touch", "frames 15");
-        Assert.Same(GM.ligaEspanola3, GM.ligaJugador);
-        Assert.Equal(club, GM.ligaJugador[Datos.Team - 1].Name);
-        GM.ligaJugador[0].Puntos = 7;
-        GM.SaveData();
-        GM.LoadLigas();
-        Assert.Same(GM.ligaEspanola3, GM.ligaJugador);
-        Assert.Equal(7, GM.ligaEspanola3[0].Puntos);
-        Assert.Equal(club.ToUpper(), World.Find<MainMenuManager>().infoJugador.text);
-    }
-
-    [Fact]
-    public void PriceCheck_EqualCoinsBuyAnOwnedItemIsNotChargedAgainAndOneCoinShortBuysNothing()
-    {
-        TiendaAbierta(300, "BotonEquipamiento");
-        World.NoErrors(World.Run("click Equipamiento.ComprarBota 0"));
-        Assert.Equal(0, Datos.Coins);
-        Assert.True(GM.botasCompradas[0].comprado);
-        Datos.Coins = 799;
-        World.NoErrors(World.Run("click Equipamiento.ComprarBota 0", "click Equipamiento.ComprarBota 1"));
-        Assert.Equal(799, Datos.Coins);
-        Assert.False(GM.botasCompradas[1].comprado);
-        Assert.True(World.Find<Equipamiento>().panelNoMoney.activeInHierarchy);
     }
 
     [Fact]

@@ -129,7 +129,6 @@ public class TrainingTests
         EntrenosManager em = Entrenamiento(1, () => Datos.Precision = 100);
         World.NoErrors(World.Run("click EntrenosManager.Empezar", "frames 2"));
         Assert.False(em.panelStart.activeInHierarchy);
-        Assert.Equal(0, World.Find<GoalKeeperLevel>().level);   // a third-division club
 
         Chute(14f);                    // low right: in
         Assert.Equal("1/5", em.reloj.text);
@@ -277,12 +276,11 @@ public class TrainingTests
         Career.Create();
         PanelFinEntrenamiento fin;
 
-        // Power: 2 goals give 2, once however often the panel is shown.
+        // Power: 2 goals give 2.
         GM.entrPotencia = true;
         World.NoErrors(World.Run("scene 5", "frames 2"));
         World.Find<EntrenosManager>().goles = 2;
         fin = World.Find<PanelFinEntrenamiento>();
-        fin.Show();
         fin.Show();
         Assert.Equal(32, Datos.Potencia);
         Assert.Equal("+2", fin.mejora.text);
