@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// One play's position plus its assist, goal and pass flags.
 /// </summary>
-public class Jugadas : MonoBehaviour
+[System.Serializable]
+public class Jugadas
 {
     public Vector3 posJugada;
     public bool asistencia, gol,pase;

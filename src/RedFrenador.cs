@@ -48,9 +48,9 @@ public class RedFrenador : MonoBehaviour {
 
     void OnTriggerStay(Collider col)
     {
-        Vector3 temp = col.GetComponent<Rigidbody>().velocity;
         if (col.CompareTag("Ball"))
         {
+            Vector3 temp = col.GetComponent<Rigidbody>().velocity;
             switch (netPosition)
             {
                 case NET_POS.BACK:

@@ -470,7 +470,7 @@ public class MatchTests
             Enter(() => GM.MatchSpeed = 3, seed: seed);
             KickOff();
             Assert.True(WaitForPlay());
-            int pases = GPD.TotalPases, asistencias = GPD.TotalAsistencias;
+            int pases = GPD.TotalPases, asistencias = GPD.TotalAsistencias, marcador = Sim.jugadorLocal ? Sim.team1Gol : Sim.team2Gol;
             // Up and left: the teammate ahead on the left; near enough to the goal, he shoots at once.
             World.Run("swipe 540 600 240 900");
             for (int i = 0; i < 90 && !Sim.asistencia && Sim.jugadas.Count == 0; i++) World.Run("frames 1");
@@ -479,6 +479,8 @@ public class MatchTests
             for (int i = 0; i < 60 && !Sim.goal && Sim.jugadas.Count == 0; i++) World.Run("frames 1");
             if (!Sim.goal) continue;
             Assert.Equal("¡ASISTENCIA!", Sim.mensaje.text);
+            // The teammate's goal counts for the player's side.
+            Assert.Equal(marcador + 1, Sim.jugadorLocal ? Sim.team1Gol : Sim.team2Gol);
             World.Run("seconds 10.5");
             Assert.Equal(asistencias + 1, GPD.TotalAsistencias);
             Assert.True(Sim.jugadas.Single().asistencia);
