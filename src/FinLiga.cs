@@ -1234,7 +1234,7 @@ public class FinLiga : MonoBehaviour
 			AudioManager.Instance.PlaySoundEffect(AudioManager.Instance.effectBoton);
 		}
 
-		// presed also keeps GiroBrillo looping. Only BotonNo clears it.
+		// presed also keeps GiroBrillo looping. BotonNo and a confirmed choice clear it.
 		if (!presed)	// Para que no se pueda presionar varias veces el botón...
 		{
 			tempTeam = botonPais;
@@ -1524,6 +1524,7 @@ public class FinLiga : MonoBehaviour
 
 			yield return null;
 		}
+		StartCoroutine (RellamarBrilloEscudoEquipo ());
 	}
 
 
@@ -1551,6 +1552,8 @@ public class FinLiga : MonoBehaviour
 		// The 1.5 s wait lets the signing effect play before the screen closes and the choice is
 		// applied.
 		yield return new WaitForSeconds (1.5f);
+		// The panel closes on the choice, so the next season's offers can be picked again.
+		presed = false;
 		// Each case must equal a button child name passed to DarleAlEscudo. ButtonFrancia maps to
 		// BotonFichaje2 and ButtonInglaterra to BotonFichaje3, matching offer rows 2 (France) and
 		// 3 (England). The Spain key is "ButtonEspana", without the ñ used in the league name

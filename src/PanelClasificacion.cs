@@ -686,7 +686,7 @@ public class PanelClasificacion : MonoBehaviour {
 		while (curveAmount > 0f) {
 			currentTime += Time.deltaTime * showSpeed;
 			curveAmount = show.Evaluate (currentTime);
-			gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount,gameObject.transform.position.y,0f);
+			gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount,gameObject.transform.localPosition.y,0f);
 			yield return null;
 		}
 		StartCoroutine (AnimNextMatch ());
@@ -1018,7 +1018,7 @@ public class PanelClasificacion : MonoBehaviour {
 	{
 		float currentTime = 0f;
 		float curveAmount = show.Evaluate (currentTime);
-		GetComponent<RectTransform>().localPosition = new Vector3(curveAmount,gameObject.transform.position.y,0);
+		GetComponent<RectTransform>().localPosition = new Vector3(curveAmount,gameObject.transform.localPosition.y,0);
 	}
 
 	// POST-MATCH

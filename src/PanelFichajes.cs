@@ -103,8 +103,8 @@ public class PanelFichajes : MonoBehaviour
     public GameObject no;
 
     /// <summary>
-    /// True from the first shield tap until BotonNo. It blocks further taps and keeps the glow
-    /// spinning.
+    /// True from the first shield tap until BotonNo or a confirmed transfer. It blocks further
+    /// taps and keeps the glow spinning.
     /// </summary>
     private bool presed = false;
 
@@ -1202,6 +1202,7 @@ public class PanelFichajes : MonoBehaviour
             tempTrans.FindChild("Mascara").FindChild("Brillo").GetComponent<Image>().color = white;
             yield return null;
         }
+        StartCoroutine(RellamarBrilloEscudoEquipo());
     }
 
     /// <summary>

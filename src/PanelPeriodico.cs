@@ -368,7 +368,7 @@ public class PanelPeriodico : MonoBehaviour {
 			if (GameManager.Instance.ligaJugador[primero].Puntos > GameManager.Instance.ligaJugador[segundo].Puntos + (31 - GameManager.Instance.GamePersistentData.Jornada) * 3){
 				titular.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Titular.Campeon"), GameManager.Instance.ligaJugador[primero].Name).ToUpper();
 				// The matchday shown is Jornada - 1, the one just played.
-				descripcion.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador[primero].Division, GameManager.Instance.ligaJugador[primero].LeagueName, (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
+				descripcion.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador[primero].Division, Localization.GetString(GameManager.Instance.GameLanguage, GameManager.Instance.ligaJugador[primero].LeagueName), (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
 
 				imagenJugador.sprite = imagenesJugador[3];
 				imagenAficion.sprite = imagenesAficion [1];
@@ -381,7 +381,7 @@ public class PanelPeriodico : MonoBehaviour {
 				GameManager.Instance.GamePersistentData.ExtraExtra = true;
 			} else if (GameManager.Instance.GamePersistentData.Jornada > 30) {
 				titular.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Titular.Campeon"), GameManager.Instance.ligaJugador[primero].Name).ToUpper();
-				descripcion.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador[primero].Division, GameManager.Instance.ligaJugador[primero].LeagueName, (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
+				descripcion.text = string.Format(Localization.GetString(GameManager.Instance.GameLanguage, "Periodico.Descripcion.Campeon"), GameManager.Instance.ligaJugador[primero].Division, Localization.GetString(GameManager.Instance.GameLanguage, GameManager.Instance.ligaJugador[primero].LeagueName), (GameManager.Instance.GamePersistentData.Jornada - 1).ToString()).ToUpper();
 
 				imagenJugador.sprite = imagenesJugador[3];
 				imagenAficion.sprite = imagenesAficion [1];

@@ -364,7 +364,7 @@ public class SeasonTests
         Assert.True(periodico.gameObject.activeInHierarchy);
         Assert.True(GPD.ExtraExtra);
         Assert.Equal(string.Format(Loc("Periodico.Titular.Campeon"), GM.ligaJugador[1].Name).ToUpper(), periodico.titular.text);
-        Assert.Equal(string.Format(Loc("Periodico.Descripcion.Campeon"), 3, "España", "24").ToUpper(), periodico.descripcion.text);
+        Assert.Equal(string.Format(Loc("Periodico.Descripcion.Campeon"), 3, Loc("España"), "24").ToUpper(), periodico.descripcion.text);
 
         // After the champion page every return to the menu still counts toward the limited offer.
         GM.cuentaOferta = 2;
