@@ -201,7 +201,7 @@ public class PanelEntrenar : MonoBehaviour
         {
             currentTime += Time.deltaTime * showSpeed;
             curveAmount = show.Evaluate(currentTime);
-            gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, gameObject.transform.position.y, 0);
+            gameObject.GetComponent<RectTransform>().localPosition = new Vector3(curveAmount, gameObject.transform.localPosition.y, 0);
 
             yield return null;
         }

@@ -366,17 +366,14 @@ public class PanelEquipamiento : MonoBehaviour {
 			Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton);
 		if (Singleton<GameManager>.Instance.GamePersistentData.Stamina >= 1) {
 			panelColores.SetActive (true);
-			// Opening the palette already costs one unit, and ColorSelect charges another, so a
-			// full colour change costs 2 stamina.
-			Singleton<GameManager>.Instance.RestarEnergia (1);
+			// Opening the palette costs nothing; ColorSelect charges the one unit a change costs.
 		} else {
 			panelNoEnergia.Show();
 		}
 	}
 
 	public void ColorSelect(int color){
-		// This is checked again because the first unit was spent in CambiarColor. With Stamina at
-		// 1, the palette opens and then the pick shows the no-energy panel.
+		// This is checked again because the energy may have been spent since the palette opened.
 		if (Singleton<GameManager>.Instance.GamePersistentData.Stamina >= 1) {
 			Singleton<GameManager>.Instance.RestarEnergia (1);
 			if (effectEquipar != null)

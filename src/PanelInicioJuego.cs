@@ -136,11 +136,13 @@ public class PanelInicioJuego : MonoBehaviour
         }
         else if (veces == 1)
         {
-            // The shirt number text needs at least one character, and its first two characters
-            // must be digits, or the indexing or conversion throws. Only the first two characters
+            // An empty shirt number, or one whose first two characters are not digits, leaves the
+            // step open for another try. Only the first two characters
             // are read. One digit, as "7", stores 7 on the right and 10 on the left. Two digits,
             // as "23", store 3 on the right and 2 on the left.
             string dorsalString = dorsal.text;
+            if (dorsalString.Length == 0 || !char.IsAsciiDigit(dorsalString[0]) || (dorsalString.Length > 1 && !char.IsAsciiDigit(dorsalString[1])))
+                return;
             string dorsalDiezena = dorsalString[0].ToString();
             string dorsalUnidad = "10";
             if (dorsalString.Length > 1)

@@ -84,6 +84,8 @@ public class PopUpOferta : MonoBehaviour {
             yield return new WaitForEndOfFrame();
         }
 
+        // Switching off ends ShowCR, so the particles are stopped here in case it had not yet.
+        _particles.Stop();
         this.gameObject.SetActive(false);
         _active = false;
     }

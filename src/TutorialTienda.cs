@@ -64,6 +64,7 @@ public class TutorialTienda : MonoBehaviour {
 		gameObject.SetActive (true);
 		panel1.SetActive (true);
 
+		panel0.SetActive (false);
 		panel2.SetActive (false);
 		panel3.SetActive (false);
 		panel4.SetActive (false);

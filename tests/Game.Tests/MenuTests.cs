@@ -94,7 +94,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void NewCareer_EmptyNameIsKeptButAnEmptyNumberThrowsAndTheCareerStartsOverAfterARestart()
+    public void NewCareer_EmptyNameIsKeptButAnEmptyNumberIsRefusedAndTheCareerStartsOverAfterARestart()
     {
         World.Start(0);
         World.Run("frames 5", "touch", "frames 15");
@@ -102,7 +102,7 @@ public class MenuTests
         Assert.Equal("", Datos.Nombre);
 
         string salida = World.Run("type PanelInicioJuego.dorsal", "click PanelInicioJuego.ButtonOk");
-        Assert.Contains("IndexOutOfRangeException", salida);
+        World.NoErrors(salida);
         PanelInicioJuego inicio = World.Find<PanelInicioJuego>();
         Assert.True(inicio.panelNombre.activeInHierarchy);
         Assert.False(World.Find<CreacionPersonaje>().gameObject.activeInHierarchy);
@@ -123,10 +123,13 @@ public class MenuTests
         Career.Create();
         MainMenuManager menu = World.Find<MainMenuManager>();
         Component[] paneles = { menu.menuJugador, menu.menuEntrenar, menu.menuEquipo, menu.menuTienda, menu.menuLiga };
+        // A real canvas sits at the screen's centre: the training and shop slides keep their panel's own height.
+        GameObject.Find("Canvas").transform.position = new Vector3(540f, 960f, 0f);
         for (int i = 1; i <= 5; i++)
         {
             World.NoErrors(World.Run("click MainMenuManager.Show " + i, "seconds 1"));
             Assert.True(paneles[i - 1].gameObject.activeInHierarchy, "panel " + i);
+            if (i == 2 || i == 4) Assert.Equal(0f, paneles[i - 1].transform.localPosition.y, 3);
             Assert.True(menu.panelBloqueBotones.activeInHierarchy);
             Assert.Equal(0f, menu.boton1.transform.localScale.x, 3);
             World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));
@@ -419,30 +422,28 @@ public class MenuTests
     }
 
     [Fact]
-    public void HairColour_CostsOneEnergyToOpenAndOneToPick()
+    public void HairColour_CostsOneEnergyAndOneIsEnough()
     {
         PanelEquipamiento equip = PanelJugadorAbierto();
         equip.BotonPelos();
         Datos.Stamina = 5;
         equip.CambiarColor();
-        Assert.Equal(4, Datos.Stamina);
         Assert.True(equip.panelColores.activeInHierarchy);
         equip.ColorSelect(2);
-        Assert.Equal(3, Datos.Stamina);
+        Assert.Equal(4, Datos.Stamina);
         Assert.Equal(equip.colores[2], Datos.Color);
         Assert.False(equip.panelColores.activeInHierarchy);
-        Assert.Contains("\"Stamina\":\"3\"", PlayerPrefs.GetString("GamePersistentData"));
+        Assert.Contains("\"Stamina\":\"4\"", PlayerPrefs.GetString("GamePersistentData"));
 
         World.Run("frames 1");
         Datos.Stamina = 1;
         equip.CambiarColor();
-        Assert.Equal(0, Datos.Stamina);
         equip.ColorSelect(3);
-        Assert.Equal(equip.colores[2], Datos.Color);
+        Assert.Equal(0, Datos.Stamina);
+        Assert.Equal(equip.colores[3], Datos.Color);
         PanelNoEnergia sinEnergia = World.Find<PanelNoEnergia>();
-        Assert.True(sinEnergia.gameObject.activeInHierarchy);
+        Assert.False(sinEnergia.gameObject.activeInHierarchy);
 
-        sinEnergia.gameObject.SetActive(false);
         equip.CambiarColor();
         Assert.True(sinEnergia.gameObject.activeInHierarchy);
         Assert.Equal(0, Datos.Stamina);
