@@ -153,7 +153,7 @@ public class MatchSimulation : MonoBehaviour {
 	public bool jugadaActiva;
 	public bool animateCloth = true;
 	public bool animateCrowd = false;
-	ParticleSystem flashes;
+	[SerializeField] ParticleSystem flashes;
 	ParticleSystem goalVfx;
 	int division;
 	Cloth net;

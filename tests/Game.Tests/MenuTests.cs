@@ -123,13 +123,13 @@ public class MenuTests
         Career.Create();
         MainMenuManager menu = World.Find<MainMenuManager>();
         Component[] paneles = { menu.menuJugador, menu.menuEntrenar, menu.menuEquipo, menu.menuTienda, menu.menuLiga };
-        // A real canvas sits at the screen's centre: the training and shop slides keep their panel's own height.
+        // A real canvas sits at the screen's centre: each panel's slide keeps the panel's own height.
         GameObject.Find("Canvas").transform.position = new Vector3(540f, 960f, 0f);
         for (int i = 1; i <= 5; i++)
         {
             World.NoErrors(World.Run("click MainMenuManager.Show " + i, "seconds 1"));
             Assert.True(paneles[i - 1].gameObject.activeInHierarchy, "panel " + i);
-            if (i == 2 || i == 4) Assert.Equal(0f, paneles[i - 1].transform.localPosition.y, 3);
+            Assert.Equal(0f, paneles[i - 1].transform.localPosition.y, 3);
             Assert.True(menu.panelBloqueBotones.activeInHierarchy);
             Assert.Equal(0f, menu.boton1.transform.localScale.x, 3);
             World.NoErrors(World.Run("click MainMenuManager.Atras", "seconds 1"));

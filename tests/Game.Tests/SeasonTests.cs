@@ -258,8 +258,11 @@ public class SeasonTests
         GPD.Jornada = 31;
         for (int i = 0; i < 16; i++) { GM.ligaJugador[i].Puntos = 60 - 2 * i; GM.ligaJugador[i].PartidosTotales = 30; }
         Me.Puntos = 31;
+        // On a canvas at the screen's centre the table is placed at its own height.
+        GameObject.Find("Canvas").transform.position = new Vector3(540f, 960f, 0f);
         World.Find<PanelClasificacion>().ShowPostPartido();
         Assert.Equal(15, Me.Clasificacion);
+        Assert.Equal(0f, World.Find<PanelClasificacion>().transform.localPosition.y, 3);
 
         World.Find<PanelPartidos>().Show();
         World.Run("frames 5");
