@@ -105,7 +105,7 @@ public class AccionesPartido : MonoBehaviour
         
         // Icon prefab indices: 0 for substitution in or out, 1 for a tinted card, 2 for a goal, 3
         // for bench and 4 for captain. ActionPrefabs needs at least five entries.
-        switch ((ActionTypes) action)
+        switch (action)
         {
             case ActionTypes.BENCH:
                 if (team == 1)

@@ -75,7 +75,7 @@ public class ActionsHandler : MonoBehaviour {
         
         // BENCH and CAPTAIN only set text and spawn no icon. The other types use prefab indices 0
         // to 2, so ActionPrefabs needs three entries.
-        switch ((ActionTypes) action)
+        switch (action)
         {
             case ActionTypes.BENCH:
                 actionText.text = Localization.GetString(GameManager.Instance.GameLanguage, "Match.Suplente").ToUpper();
