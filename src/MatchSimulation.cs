@@ -1242,16 +1242,12 @@ void ColocarIconosCampo(){
 		float x;
 		x = Mathf.Lerp(-470,470,(jugadas.ElementAt(i).posJugada.z - -75)/(75));
 		if(!jugadorLocal){
-			float z;
-			z = x;
-			x = 1 - z;
+			x = 1 - x;
 		}
 		float y;
 		y = Mathf.Lerp(-300,300,(jugadas.ElementAt(i).posJugada.x - -25)/50);
 		if(jugadorLocal){
-			float j;
-			j = y;
-			y = 1 - j;
+			y = 1 - y;
 		}
 		// Each play falls into one category, checked in this order: assist, pass, goal, miss. Each
 		// image array must hold at least as many entries as there are plays of its kind, or
