@@ -3,7 +3,6 @@ using UnityEngine;
 public class PiernasDefensas : MonoBehaviour 
 {
 	Defensa defensa;
-	Collision colision;
 
 	/// <summary>
 	/// Ball contact with the legs stops both lines and clears chutado, then calls LlamarFin(1f).
@@ -13,12 +12,11 @@ public class PiernasDefensas : MonoBehaviour
 	{
 		if (!con.sim.goal && col.gameObject.tag == "Ball")
 		{
-			colision = col;
 			con.sim.jugadores.StopDelanteros();
 			con.sim.jugadores.StopDefensas();
 			con.sim.chutado = false;
 			con.sim.LlamarFin(1f);
-			colision.gameObject.GetComponent<Pelota>().RemoveMovimiento();
+			col.gameObject.GetComponent<Pelota>().RemoveMovimiento();
 			defensa.mover = false;
 		}
     }
