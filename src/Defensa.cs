@@ -10,7 +10,6 @@ public class Defensa : MonoBehaviour {
 	/// </summary>
 	public GameObject pelota;
 	Vector3 direccion;
-	private Vector3 direction;
 	public float speed;
 	public bool mover;
 	public Animator animDefens;
@@ -60,8 +59,7 @@ public class Defensa : MonoBehaviour {
 		{
 			// The direction is normalized before y is dropped, so a raised ball gives less than
 			// speedDefensa on the ground.
-			direction = pelota.transform.position - myTransform.position;
-			direccion = direction.normalized;
+			direccion = (pelota.transform.position - myTransform.position).normalized;
 			 
 			myTransform
 				.Translate(new Vector3(direccion.x * speedDefensa, 0.0f, direccion.z * speedDefensa) * Time.deltaTime, Space.World);
