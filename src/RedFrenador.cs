@@ -50,22 +50,22 @@ public class RedFrenador : MonoBehaviour {
     {
         if (col.CompareTag("Ball"))
         {
-            Vector3 temp = col.GetComponent<Rigidbody>().velocity;
+            Vector3 ballVelocity = col.GetComponent<Rigidbody>().velocity;
             switch (netPosition)
             {
                 case NET_POS.BACK:
 
-                    col.GetComponent<Rigidbody>().velocity = new Vector3(temp.x, temp.y, GetComponentInParent<Rigidbody>().velocity.z);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(ballVelocity.x, ballVelocity.y, GetComponentInParent<Rigidbody>().velocity.z);
                     break;
                 case NET_POS.LEFT:
                 case NET_POS.RIGHT:
 
 
-                    col.GetComponent<Rigidbody>().velocity = new Vector3(GetComponentInParent<Rigidbody>().velocity.x, temp.y, temp.z/2);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(GetComponentInParent<Rigidbody>().velocity.x, ballVelocity.y, ballVelocity.z/2);
                     break;
                 case NET_POS.TOP:
 
-                    col.GetComponent<Rigidbody>().velocity = new Vector3(temp.x, GetComponentInParent<Rigidbody>().velocity.y, temp.z);
+                    col.GetComponent<Rigidbody>().velocity = new Vector3(ballVelocity.x, GetComponentInParent<Rigidbody>().velocity.y, ballVelocity.z);
                     break;
                     
             }
