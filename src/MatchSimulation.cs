@@ -949,8 +949,8 @@ public class MatchSimulation : MonoBehaviour {
 						}
 						break;
 					case 3:
-						int prob01 = Random.Range (1, 5);
-						if (prob01 == 1) {
+						int probRed = Random.Range (1, 5);
+						if (probRed == 1) {
 							//Tarjeta roja
 							matchActions.AddAction(2, AccionesPartido.ActionTypes.RED_CARD, tiempo);
 							minSinJugar++;
