@@ -1790,9 +1790,9 @@ IEnumerator AnimacionContinuaX2(){
 				jugadorAnim.SetTrigger("ResetToIdle");
 				numParticipaciones++;
 				portero.reset();
-				int random = 4;
-				disparo.ColocarBalonEnCampo(random);
-				jugadores.ColocarJugadores(random);
+				int pos = 4;
+				disparo.ColocarBalonEnCampo(pos);
+				jugadores.ColocarJugadores(pos);
 				resistencia--;
 				panelPartido.SetActive(false);
 				portero.reset();
