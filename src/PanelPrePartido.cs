@@ -103,8 +103,8 @@ public class PanelPrePartido : MonoBehaviour {
 
 			// The upper bound is exclusive, so every rival prefab can be picked. An empty rival
 			// array would make the next index fail.
-			int aux = Random.Range(0, rival.Length);
-			GameObject player2 = GameObject.Instantiate(rival[aux].gameObject, visitorPos.position, visitorPos.rotation, visitorPos);
+			int rivalIndex = Random.Range(0, rival.Length);
+			GameObject player2 = GameObject.Instantiate(rival[rivalIndex].gameObject, visitorPos.position, visitorPos.rotation, visitorPos);
 			// The rival's hair gets no colour from the save data, unlike the user's.
 			GameObject pelo2 = GameObject.Instantiate(Singleton<GameManager>.Instance.LoadPelo(8), visitorPos.position, visitorPos.rotation, visitorPos);
 			pospeloRival = player2.transform.FindChild("mixamorig:Hips").FindChild("mixamorig:Spine").FindChild("mixamorig:Spine1").FindChild("mixamorig:Spine2").FindChild("mixamorig:Neck").FindChild("mixamorig:Head").FindChild("mixamorig:HeadTop_End").transform;
@@ -158,8 +158,8 @@ public class PanelPrePartido : MonoBehaviour {
 			pelo.GetComponentInChildren<Renderer>().material.color = Singleton<GameManager>.Instance.GamePersistentData.Color;
 			pelo.transform.parent = pospelo;
 
-			int aux = Random.Range(0, rival.Length);
-			GameObject player = GameObject.Instantiate(rival[aux].gameObject, localPos.position, localPos.rotation, localPos);
+			int rivalIndex = Random.Range(0, rival.Length);
+			GameObject player = GameObject.Instantiate(rival[rivalIndex].gameObject, localPos.position, localPos.rotation, localPos);
 			GameObject pelo2 = GameObject.Instantiate(Singleton<GameManager>.Instance.LoadPelo(8), localPos.position, localPos.rotation, localPos);
 			pospeloRival =  player.transform.FindChild("mixamorig:Hips").FindChild("mixamorig:Spine").FindChild("mixamorig:Spine1").FindChild("mixamorig:Spine2").FindChild("mixamorig:Neck").FindChild("mixamorig:Head").FindChild("mixamorig:HeadTop_End").transform;
 			pelo2.transform.parent = pospeloRival;
