@@ -261,9 +261,9 @@ public class PanelPrePartido : MonoBehaviour {
 		// X runs from 1000 to 315. The local slot uses the negated value, so it moves from -1000
 		// to -315 while the visitor moves from 1000 to 315. Y and Z are fixed, so any slot
 		// position set in the editor is overwritten.
-		AnimationCurve animEscudos = AnimationCurve.Linear(0, 1000, 1, 315);
-		float curveAmountLocal = animEscudos.Evaluate(currentTime) * -1;
-		float curveAmountVisit = animEscudos.Evaluate(currentTime);
+		AnimationCurve animJugadores = AnimationCurve.Linear(0, 1000, 1, 315);
+		float curveAmountLocal = animJugadores.Evaluate(currentTime) * -1;
+		float curveAmountVisit = animJugadores.Evaluate(currentTime);
 		localPos.transform.localPosition = new Vector3(curveAmountLocal,-480,-456);
 		visitorPos.transform.localPosition = new Vector3(curveAmountVisit, -480,  -456);
 		while(currentTime < 1f)
@@ -271,8 +271,8 @@ public class PanelPrePartido : MonoBehaviour {
 			// At 1.2 speed the slide takes about 0.83 s. On the last frame currentTime can pass 1,
 			// and Evaluate then holds the end value, so the figures stop exactly at ±315.
 			currentTime += Time.deltaTime * 1.2f;
-			curveAmountLocal = animEscudos.Evaluate(currentTime) * -1;
-			curveAmountVisit = animEscudos.Evaluate(currentTime);
+			curveAmountLocal = animJugadores.Evaluate(currentTime) * -1;
+			curveAmountVisit = animJugadores.Evaluate(currentTime);
 			localPos.transform.localPosition = new Vector3(curveAmountLocal,-480,-456);
 			visitorPos.transform.localPosition = new Vector3(curveAmountVisit, -480,  -456);
 			yield return null;
