@@ -949,13 +949,13 @@ public class FinLiga : MonoBehaviour
 	}
 
 	//Sueldos basados en la division del equipo
-	private void DineroCobrara(int divisio)
+	private void DineroCobrara(int division)
 	{
 		// Bands per division, upper bound exclusive. Division 1 gives 120 to 150 when
 		// equipoEspanol is 5 or less, and 80 to 120 otherwise. Division 2 gives 50 to 80, and
 		// division 3 gives 20 to 50. Any other value leaves the previous salaries in place.
 		// Example: for division 2 an offer may be 63 but never 81.
-		switch (divisio)
+		switch (division)
 		{
 		case 1:
 			if (GameManager.Instance.equipoEspanol <= 5) {
