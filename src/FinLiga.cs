@@ -1607,7 +1607,7 @@ public class FinLiga : MonoBehaviour
 	{
 		float t = 0;
 
-		AnimationCurve aparicionBrillo = AnimationCurve.Linear(0f,1f,1f,0f);
+		AnimationCurve desaparicionBrillo = AnimationCurve.Linear(0f,1f,1f,0f);
 
 		Color white = Color.white;
 		white.a = 1;
@@ -1619,7 +1619,7 @@ public class FinLiga : MonoBehaviour
 			// Fades five times faster than AparicionBrillo fades in, then hides the shine at the
 			// end.
 			t += Time.deltaTime * movSpeed*5;
-			white.a = aparicionBrillo.Evaluate (t);
+			white.a = desaparicionBrillo.Evaluate (t);
 			brilloGiro.color = white;
 
 			yield return null;
