@@ -502,18 +502,18 @@ public class PanelPartidos : MonoBehaviour {
 		// Alpha is written at time 0 before the first yield, so the background never shows its
 		// previous alpha for a frame.
 		float curveAmount = De0A1.Evaluate (currentTime);
-		Color temp = fondo.color;
-		temp.a = curveAmount;
-		fondo.color = temp;
+		Color colorFondo = fondo.color;
+		colorFondo.a = curveAmount;
+		fondo.color = colorFondo;
 		// The fade runs to curve time 2 using showSpeed, the same speed as the panel slide. Curve
 		// keys past time 2 are never reached.
 		while (currentTime < 2) 
 		{
 			currentTime += Time.deltaTime * showSpeed;
 			curveAmount = De0A1.Evaluate (currentTime);
-			temp = fondo.color;
-			temp.a = curveAmount;
-			fondo.color = temp;
+			colorFondo = fondo.color;
+			colorFondo.a = curveAmount;
+			fondo.color = colorFondo;
 			yield return null;
 		}
 		yield return null;
