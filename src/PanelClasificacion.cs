@@ -303,7 +303,7 @@ public class PanelClasificacion : MonoBehaviour {
 	/// <summary>
 	/// Sets each team's Clasificacion to one plus the number of teams with strictly more points.
 	/// Tied teams share a rank and the following ranks are skipped: points 30, 28, 28, 25 give 1,
-	/// 2, 2, 4. The m counter always equals c. Only the first equipos entries of ligaJugador are
+	/// 2, 2, 4. Only the first equipos entries of ligaJugador are
 	/// compared. equipos is 0 until one of the Show methods sets it, so calling this before then
 	/// changes nothing.
 	/// </summary>
@@ -311,11 +311,9 @@ public class PanelClasificacion : MonoBehaviour {
 	{
 
 		for (int i = 0; i < equipos; i++) {
-			int m = -1;
 			Singleton<GameManager>.Instance.ligaJugador [i].Clasificacion = 1;
 			for (int c = 0; c < equipos; c++) {
-				m++;
-				if (Singleton<GameManager>.Instance.ligaJugador [i].Puntos < Singleton<GameManager>.Instance.ligaJugador [m].Puntos) {
+				if (Singleton<GameManager>.Instance.ligaJugador [i].Puntos < Singleton<GameManager>.Instance.ligaJugador [c].Puntos) {
 					Singleton<GameManager>.Instance.ligaJugador [i].Clasificacion++;
 
 				}
