@@ -143,15 +143,15 @@ public class PanelInicioJuego : MonoBehaviour
             string dorsalString = dorsal.text;
             if (dorsalString.Length == 0 || !char.IsAsciiDigit(dorsalString[0]) || (dorsalString.Length > 1 && !char.IsAsciiDigit(dorsalString[1])))
                 return;
-            string dorsalDiezena = dorsalString[0].ToString();
-            string dorsalUnidad = "10";
+            string dorsalDerecha = dorsalString[0].ToString();
+            string dorsalIzquierda = "10";
             if (dorsalString.Length > 1)
             {
-                dorsalDiezena = dorsalString[1].ToString();
-                dorsalUnidad = dorsalString[0].ToString();
+                dorsalDerecha = dorsalString[1].ToString();
+                dorsalIzquierda = dorsalString[0].ToString();
             }
-            Singleton<GameManager>.Instance.GamePersistentData.DorsalDerecha = Convert.ToInt32(dorsalDiezena);
-            Singleton<GameManager>.Instance.GamePersistentData.DorsalIzquierda = Convert.ToInt32(dorsalUnidad);
+            Singleton<GameManager>.Instance.GamePersistentData.DorsalDerecha = Convert.ToInt32(dorsalDerecha);
+            Singleton<GameManager>.Instance.GamePersistentData.DorsalIzquierda = Convert.ToInt32(dorsalIzquierda);
             panelNombre.SetActive(false);
             creacionPersonaje.Show();
             // The format string gets a line break as {0} and the upper-cased name plus a comma as
