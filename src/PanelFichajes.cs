@@ -939,13 +939,13 @@ public class PanelFichajes : MonoBehaviour
     /// </summary>
     IEnumerator GiroBrillo()
     {
-        float currentTime4 = 0.0f;
+        float currentTime = 0.0f;
         AnimationCurve animGiro = AnimationCurve.Linear(0, 0, 1, 360);
 
-        while (currentTime4 < 1.0f)
+        while (currentTime < 1.0f)
         {
-            currentTime4 += Time.deltaTime * 0.1f;
-            float giroZ = animGiro.Evaluate(currentTime4);
+            currentTime += Time.deltaTime * 0.1f;
+            float giroZ = animGiro.Evaluate(currentTime);
             giroBrillo.rectTransform.localEulerAngles = new Vector3(0, 0, giroZ);
             yield return null;
         }
