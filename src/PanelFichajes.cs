@@ -1274,7 +1274,7 @@ public class PanelFichajes : MonoBehaviour
     IEnumerator DesaparicionBrillo()
     {
         float currentTime = 0.0f;
-        AnimationCurve aparicionBrillo = AnimationCurve.Linear(0, 1, 1, 0);
+        AnimationCurve desaparicionBrillo = AnimationCurve.Linear(0, 1, 1, 0);
 
         Color white = Color.white;
         white.a = 1;
@@ -1282,7 +1282,7 @@ public class PanelFichajes : MonoBehaviour
         while (currentTime < 1.0f)
         {
             currentTime += Time.deltaTime * movSpeed * 5f;
-            white.a = aparicionBrillo.Evaluate(currentTime);
+            white.a = desaparicionBrillo.Evaluate(currentTime);
             giroBrillo.color = white;
             yield return null;
         }

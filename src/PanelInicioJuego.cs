@@ -970,7 +970,7 @@ public class PanelInicioJuego : MonoBehaviour
     IEnumerator DesaparicionBrillo()
     {
         float t = 0;
-        AnimationCurve aparicionBrillo = AnimationCurve.Linear(0, 1, 1, 0);
+        AnimationCurve desaparicionBrillo = AnimationCurve.Linear(0, 1, 1, 0);
         Color white = Color.white;
         white.a = 1;
         brilloGiro.color = white;
@@ -978,7 +978,7 @@ public class PanelInicioJuego : MonoBehaviour
         while (t < 1)
         {
             t += Time.deltaTime * movSpeed * 5;
-            white.a = aparicionBrillo.Evaluate(t);
+            white.a = desaparicionBrillo.Evaluate(t);
             brilloGiro.color = white;
             yield return null;
         }
