@@ -1139,8 +1139,7 @@ public class PanelFichajes : MonoBehaviour
     {
         if (presed)
         {
-            float seconds = Random.Range(2, 4);
-            yield return new WaitForSeconds(seconds);
+            yield return new WaitForSeconds(Random.Range(2, 4));
             StartCoroutine(MovBrilloEscudoEquipo());
             StartCoroutine(AnimBrilloEscudoEquipo());
         }

@@ -667,8 +667,7 @@ public class PanelInicioJuego : MonoBehaviour
     IEnumerator AnimacionBoton()
     {
         // Integer overload, so the wait is 3 or 4 seconds.
-        float tiempo = UnityEngine.Random.Range(3, 5);
-        yield return new WaitForSeconds(tiempo);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(3, 5));
         // Movement and alpha run in parallel on the same speedBrillo clock.
         StartCoroutine(AnimacionBrilloMoverBoton());
         StartCoroutine(AnimacionBrilloBoton());
@@ -1144,9 +1143,7 @@ public class PanelInicioJuego : MonoBehaviour
     IEnumerator RellamarBrilloEscudoEquipo()
     {
         if (presed) { 
-            float seconds = UnityEngine.Random.Range(2, 4);
-
-            yield return new WaitForSeconds(seconds);
+            yield return new WaitForSeconds(UnityEngine.Random.Range(2, 4));
             StartCoroutine(MovBrilloEscudoEquipo());
             StartCoroutine(AnimBrilloEscudoEquipo());
         }
