@@ -61,7 +61,7 @@ public class MainMenuManager : MonoBehaviour {
 		if(Singleton<GameManager>.Instance.GamePersistentData.Iniciado == true && Singleton<GameManager>.Instance.GamePersistentData.Team > 0) {
 			panelInicio.gameObject.SetActive(false);
 			if(Singleton<GameManager>.Instance.GamePersistentData.Cuerpo != null) {
-				GameObject tempCuerpo = Instantiate(cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+				GameObject tempCuerpo = Instantiate(cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 
 				if (tempCuerpo.GetComponent<JugadorMover> ()) {
 					tempCuerpo.GetComponent<JugadorMover> ().enabled=false;
@@ -75,7 +75,7 @@ public class MainMenuManager : MonoBehaviour {
                 // fallback.
                 if (!Singleton<GameManager>.Instance.LoadPelo(Singleton<GameManager>.Instance.GamePersistentData.PeloIndex))
                     Singleton<GameManager>.Instance.GamePersistentData.PeloIndex = 1;
-				GameObject tempPeloPosi = Instantiate(Singleton<GameManager>.Instance.LoadPelo(Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+				GameObject tempPeloPosi = Instantiate(Singleton<GameManager>.Instance.LoadPelo(Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 				// Parenting the hair to the head-top bone makes it follow the head animation. It
 				// also makes it go with the body when UpdateValues destroys that body.
 				tempPeloPosi.transform.parent = tempPelo;
@@ -212,13 +212,13 @@ public class MainMenuManager : MonoBehaviour {
 			Destroy (posJugadorFoto.FindChild ("futbolista_rigged(Clone)").gameObject);
 		}
 
-		GameObject tempCuerpo = Instantiate (cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+		GameObject tempCuerpo = Instantiate (cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 		tempCuerpo.transform.FindChild ("futbolista").GetComponent<Renderer> ().materials [0].mainTexture = Resources.Load<Texture> ("Pieles/" + Singleton<GameManager>.Instance.GamePersistentData.Textura);
 		tempCuerpo.transform.FindChild ("mixamorig:Hips").FindChild ("mixamorig:Spine").FindChild ("mixamorig:Spine1")
 			.FindChild ("mixamorig:Spine2").FindChild ("mixamorig:Neck").FindChild ("mixamorig:Head").FindChild ("cabeza").GetComponent<Renderer> ().material.mainTexture = Resources.Load<Texture> ("Pieles/" + Singleton<GameManager>.Instance.GamePersistentData.Textura);
 		tempCuerpo.transform.FindChild ("futbolista").GetComponent<Renderer> ().materials [2].mainTexture = Resources.Load<Texture> ("Botas/" + Singleton<GameManager>.Instance.GamePersistentData.Botas);
 		Transform tempPelo = tempCuerpo.transform.FindChild ("mixamorig:Hips").FindChild ("mixamorig:Spine").FindChild ("mixamorig:Spine1").FindChild ("mixamorig:Spine2").FindChild ("mixamorig:Neck").FindChild ("mixamorig:Head").FindChild ("mixamorig:HeadTop_End").transform;
-		GameObject tempPeloPosi = Instantiate (Singleton<GameManager>.Instance.LoadPelo (Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+		GameObject tempPeloPosi = Instantiate (Singleton<GameManager>.Instance.LoadPelo (Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 		tempPeloPosi.transform.parent = tempPelo;
 		tempPeloPosi.GetComponentInChildren<Renderer> ().material.color = Singleton<GameManager>.Instance.GamePersistentData.Color;
 		for (int i = 0; i < Singleton<GameManager>.Instance.equipaciones.Length; i++) {
@@ -266,13 +266,13 @@ public class MainMenuManager : MonoBehaviour {
 			Destroy (posJugadorFoto.FindChild ("futbolista_rigged(Clone)").gameObject);
 		}
 
-		GameObject tempCuerpo = Instantiate (cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+		GameObject tempCuerpo = Instantiate (cuerpoPrefab, posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 		tempCuerpo.transform.FindChild ("futbolista").GetComponent<Renderer> ().materials [0].mainTexture = Resources.Load<Texture> ("Pieles/" + Singleton<GameManager>.Instance.GamePersistentData.Textura);
 		tempCuerpo.transform.FindChild ("mixamorig:Hips").FindChild ("mixamorig:Spine").FindChild ("mixamorig:Spine1")
 			.FindChild ("mixamorig:Spine2").FindChild ("mixamorig:Neck").FindChild ("mixamorig:Head").FindChild ("cabeza").GetComponent<Renderer> ().material.mainTexture = Resources.Load<Texture> ("Pieles/" + Singleton<GameManager>.Instance.GamePersistentData.Textura);
 		tempCuerpo.transform.FindChild ("futbolista").GetComponent<Renderer> ().materials [2].mainTexture = Resources.Load<Texture> ("Botas/" + Singleton<GameManager>.Instance.GamePersistentData.Botas);
 		Transform tempPelo = tempCuerpo.transform.FindChild ("mixamorig:Hips").FindChild ("mixamorig:Spine").FindChild ("mixamorig:Spine1").FindChild ("mixamorig:Spine2").FindChild ("mixamorig:Neck").FindChild ("mixamorig:Head").FindChild ("mixamorig:HeadTop_End").transform;
-		GameObject tempPeloPosi = Instantiate (Singleton<GameManager>.Instance.LoadPelo (Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto) as GameObject;
+		GameObject tempPeloPosi = Instantiate (Singleton<GameManager>.Instance.LoadPelo (Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), posJugadorFoto.position, posJugadorFoto.rotation, posJugadorFoto);
 		tempPeloPosi.transform.parent = tempPelo;
 		tempPeloPosi.GetComponentInChildren<Renderer> ().material.color = Singleton<GameManager>.Instance.GamePersistentData.Color;
 		for (int i = 0; i < Singleton<GameManager>.Instance.equipaciones.Length; i++) {

@@ -307,7 +307,7 @@ public class PanelEquipamiento : MonoBehaviour {
 					// new colour.
 					Singleton<GameManager>.Instance.GamePersistentData.PeloIndex=Singleton<GameManager>.Instance.pelosComprados[i].indice;
 					
-					jugador.pelo=(GameObject)Instantiate (Singleton<GameManager>.Instance.LoadPelo
+					jugador.pelo=Instantiate (Singleton<GameManager>.Instance.LoadPelo
 					                                      (Singleton<GameManager>.Instance.pelosComprados[i].indice), 
 					                                      jugador.posPelo.FindChild ("pelazo").transform.position,
 					                                      jugador.posPelo.FindChild ("pelazo").transform.rotation,
@@ -380,7 +380,7 @@ public class PanelEquipamiento : MonoBehaviour {
 				Singleton<AudioManager>.Instance.PlaySoundEffect(effectEquipar);
 			Singleton<GameManager>.Instance.GamePersistentData.Color = colores [color];
 		
-			jugador.pelo=(GameObject)Instantiate (Singleton<GameManager>.Instance.LoadPelo
+			jugador.pelo=Instantiate (Singleton<GameManager>.Instance.LoadPelo
 			                                      (Singleton<GameManager>.Instance.GamePersistentData.PeloIndex), 
 			                                      jugador.posPelo.FindChild ("pelazo").transform.position,
 			                                      jugador.posPelo.FindChild ("pelazo").transform.rotation,
