@@ -33,7 +33,7 @@ public class PanelTienda : MonoBehaviour {
 	/// False while the section list is shown, true while a section is open. Each section button
 	/// reads it to choose between opening its section and going back to the list.
 	/// </summary>
-	bool prueba = false;
+	bool seccionAbierta = false;
 	public Equipamiento equipo;
 	public Lujo lujo;
 
@@ -66,7 +66,7 @@ public class PanelTienda : MonoBehaviour {
 		Singleton<AudioManager>.Instance.PlayMusic(musicTienda, 1.5f);
 		gameObject.SetActive(true);
 		// Cleared so the first section press opens a section instead of going back.
-		prueba = false;
+		seccionAbierta = false;
 		panelBebidas.SetActive(false);
 		panelLujo.SetActive(false);
 		panelDineroReal.SetActive(false);
@@ -80,7 +80,7 @@ public class PanelTienda : MonoBehaviour {
 	}
 	public void ShowDedeTopBar () {
 		// If the shop is already visible, real money opens only when it isn't showing. While
-		// another section is open, prueba is true, and BotonDineroReal goes back to the list
+		// another section is open, seccionAbierta is true, and BotonDineroReal goes back to the list
 		// instead.
 		if (gameObject.activeInHierarchy) {
 			if (!panelDineroReal.activeInHierarchy) {
@@ -145,7 +145,7 @@ public class PanelTienda : MonoBehaviour {
 	//Botones
 	public void BotonEquipamiento () {
 		if(Singleton<AudioManager>.Instance.effectBoton != null) { Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton); }
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine(AnimacionPanelEquipacion());
 			// Hair and accessories are hidden here, and the coroutine shows boots at its end.
 			// Equipment therefore always opens on boots.
@@ -154,7 +154,7 @@ public class PanelTienda : MonoBehaviour {
 			panelBebidas.SetActive(false);
 			panelLujo.SetActive(false);
 			panelDineroReal.SetActive(false);
-			prueba = true;
+			seccionAbierta = true;
 			equipo.SaberQueEstaComprado();
 			Singleton<GameManager>.Instance.AnalyticsTiendaEquipamiento();
 		} else {
@@ -184,12 +184,12 @@ public class PanelTienda : MonoBehaviour {
 	}
 	public void BotonBebidas () {
 		if(Singleton<AudioManager>.Instance.effectBoton != null) { Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton); }
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine(AnimacionPanelBebidas());
 			panelEquipamiento.SetActive(false);
 			panelLujo.SetActive(false);
 			panelDineroReal.SetActive(false);
-			prueba = true;
+			seccionAbierta = true;
 			Singleton<GameManager>.Instance.AnalyticsTiendaBebidas();
 		} else {
 			AnimarAtrasTienda();
@@ -197,7 +197,7 @@ public class PanelTienda : MonoBehaviour {
 	}
 	public void BotonLujo () {
 		if(Singleton<AudioManager>.Instance.effectBoton != null) { Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton); }
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine(AnimacionPanelLujo());
 			panelEquipamiento.SetActive(false);
 			panelBebidas.SetActive(false);
@@ -206,7 +206,7 @@ public class PanelTienda : MonoBehaviour {
 			panelCasas.SetActive(false);
 			panelLujoExtremo.SetActive(false);
 			panelDineroReal.SetActive(false);
-			prueba = true;
+			seccionAbierta = true;
 			lujo.SaberQueEstaComprado ();
 			Singleton<GameManager>.Instance.AnalyticsTiendaLujo();
 		} else {
@@ -236,12 +236,12 @@ public class PanelTienda : MonoBehaviour {
 	}
 	public void BotonDineroReal () {
 		if(Singleton<AudioManager>.Instance.effectBoton != null) { Singleton<AudioManager>.Instance.PlaySoundEffect(Singleton<AudioManager>.Instance.effectBoton); }
-		if (prueba == false) {
+		if (seccionAbierta == false) {
 			StartCoroutine(AnimacionPanelDineroReal());
 			panelEquipamiento.SetActive(false);
 			panelBebidas.SetActive(false);
 			panelLujo.SetActive(false);
-			prueba = true;
+			seccionAbierta = true;
 			Singleton<GameManager>.Instance.AnalyticsTiendaExtras();
 		} else {
 			AnimarAtrasTienda();
@@ -589,7 +589,7 @@ public class PanelTienda : MonoBehaviour {
 	/// Colours and the equipment button's position are left as they are.
 	/// </summary>
 	public void DeshacerMovimientoTienda () {
-		prueba = false;
+		seccionAbierta = false;
 		panelEquipamiento.SetActive (false);
 		panelBebidas.SetActive (false);
 		panelLujo.SetActive (false);
@@ -608,12 +608,12 @@ public class PanelTienda : MonoBehaviour {
 	}
 	/// <summary>
 	/// Going back. The reverse animation is chosen from whichever section panel is active, checked
-	/// in this order. With no section active, only prueba changes.
+	/// in this order. With no section active, only seccionAbierta changes.
 	/// </summary>
 	public void AnimarAtrasTienda () {
 		// Cleared at the start rather than when the reverse ends. A section button pressed during
 		// the reverse starts opening straight away.
-		prueba = false;
+		seccionAbierta = false;
 		// Every reverse stage uses the fade speed, including the slides that opened at
 		// speedMovimientoBoton and speedMovimientoTienda. Closing timing can therefore differ from
 		// opening timing.
