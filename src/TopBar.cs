@@ -37,12 +37,12 @@ public class TopBar : MonoBehaviour {
     /// counting coroutines set it back to false when they finish, and OnDisable does when the bar
     /// is hidden (FinLiga at season end), since hiding stops any count.
     /// </summary>
-    private bool prueba;
+    private bool contandoMonedas;
     public float velCuentaDinero;
 
     public void FuncionAfterMatch()
     {
-        prueba = true;
+        contandoMonedas = true;
         // Shows the total before the pending salary, on the assumption that Coins already includes
         // it. The count animation then climbs back up to Coins.
         monedas.text = (Singleton<GameManager>.Instance.GamePersistentData.Coins - Singleton<GameManager>.Instance.sueldoACobrar).ToString();
@@ -107,11 +107,11 @@ public class TopBar : MonoBehaviour {
     }
 
 	void OnDisable () {
-        prueba = false;
+        contandoMonedas = false;
     }
 
 	void Update () {
-        if (!prueba)
+        if (!contandoMonedas)
         {
             monedas.text = Singleton<GameManager>.Instance.GamePersistentData.Coins.ToString();
         }
@@ -222,7 +222,7 @@ public class TopBar : MonoBehaviour {
             yield return new WaitForSeconds(velCuentaDinero);
         }
         // Gives control of the coin text back to Update.
-        prueba = false;
+        contandoMonedas = false;
     }
 
     IEnumerator AnimacionBilletes()
@@ -257,9 +257,9 @@ public class TopBar : MonoBehaviour {
             yield return null;
         }
 
-        // The bills keep rocking until counting clears prueba, then stop after their current
+        // The bills keep rocking until counting clears contandoMonedas, then stop after their current
         // swing.
-        if (prueba)
+        if (contandoMonedas)
         {
             StartCoroutine(AnimacionBilletes());
         }
@@ -267,7 +267,7 @@ public class TopBar : MonoBehaviour {
 
     public void HacerAnimacionCobrarEvento(int dinero)
     {
-        prueba = true;
+        contandoMonedas = true;
         monedas.text = (Singleton<GameManager>.Instance.GamePersistentData.Coins - dinero).ToString();
         coinsGained.gameObject.SetActive(true);
         coinsGained.text = "+" + dinero;
@@ -312,7 +312,7 @@ public class TopBar : MonoBehaviour {
             monedas.text = intSueldo.ToString("#######");
             yield return new WaitForSeconds(velCuentaDinero);
         }
-        prueba = false;
+        contandoMonedas = false;
     }
 	
 	public void StartAnimacionEnergia(){
@@ -322,7 +322,7 @@ public class TopBar : MonoBehaviour {
 
     public void HacerAnimacionCobrarVideoAd(int dinero)
     {
-        prueba = true;
+        contandoMonedas = true;
         monedas.text = (Singleton<GameManager>.Instance.GamePersistentData.Coins - dinero).ToString();
         coinsGained.gameObject.SetActive(true);
         coinsGained.text = "+" + dinero;
@@ -369,7 +369,7 @@ public class TopBar : MonoBehaviour {
             monedas.text = intSueldo.ToString("#######");
             yield return new WaitForSeconds(velCuentaDinero);
         }
-        prueba = false;
+        contandoMonedas = false;
     }
 
 	IEnumerator AnimarEnergia(){
