@@ -36,9 +36,9 @@ public class ShineAnim : MonoBehaviour {
     public void DesactiveShine()
     {
         StopAllCoroutines();
-        Color aux = shine.color;
-        aux.a = 0;
-        shine.color = aux;
+        Color color = shine.color;
+        color.a = 0;
+        shine.color = color;
         _active = false;
     }
 
@@ -59,9 +59,9 @@ public class ShineAnim : MonoBehaviour {
     private void OnDisable()
     {
         StopAllCoroutines();
-        Color aux = shine.color;
-        aux.a = 0;
-        shine.color = aux;
+        Color color = shine.color;
+        color.a = 0;
+        shine.color = color;
         _active = false;
     }
     IEnumerator HacerBrilloBoton()
