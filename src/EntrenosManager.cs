@@ -275,9 +275,9 @@ public class EntrenosManager : MonoBehaviour
 			cuenta = 0;
 			reloj.text = cuenta.ToString() + "/5";
 			marca.text = pases.ToString();
-			Image paneldecuentistranotapoco = cuentaAciertos.transform.FindChild("Image").GetComponent<Image>();
-			paneldecuentistranotapoco.sprite = spritePases;
-			paneldecuentistranotapoco.GetComponent<RectTransform>().sizeDelta = new Vector2(115f, 100f);
+			Image imagenAciertos = cuentaAciertos.transform.FindChild("Image").GetComponent<Image>();
+			imagenAciertos.sprite = spritePases;
+			imagenAciertos.GetComponent<RectTransform>().sizeDelta = new Vector2(115f, 100f);
 			
 			//Colocamos el balon en el lado
 			pelota.ColocarBalonEnCampo(3);
