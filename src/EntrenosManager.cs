@@ -81,7 +81,7 @@ public class EntrenosManager : MonoBehaviour
 
 		// Created under posCuerpo, then reparented to the HeadTop_End bone so the hair follows the
 		// head.
-		pelo = (GameObject)Instantiate(GameManager.Instance.LoadPelo(GameManager.Instance.GamePersistentData.PeloIndex),posCuerpo.position,posCuerpo.rotation,posCuerpo);
+		pelo = Instantiate(GameManager.Instance.LoadPelo(GameManager.Instance.GamePersistentData.PeloIndex),posCuerpo.position,posCuerpo.rotation,posCuerpo);
 		posHuesoPelo = futbolista.transform.FindChild("mixamorig:Hips").FindChild("mixamorig:Spine").FindChild("mixamorig:Spine1").FindChild("mixamorig:Spine2").FindChild("mixamorig:Neck").FindChild("mixamorig:Head").FindChild("mixamorig:HeadTop_End");
 		pelo.transform.parent = posHuesoPelo;
 		
